@@ -1,0 +1,33 @@
+using GalleTor.Application.Service;
+using System;
+using System.Windows.Forms;
+using GalleTor.Domain.Entities;
+using GalleTor.Presentation.Controllers;
+
+namespace GalleTor.Presentation.Views {
+    public partial class UCDadosClienteOmie : UserControl {
+        private readonly Controller _controller;
+        private readonly LayoutController _layoutController;
+        public string CodClienteNaoContribuinte { get; set; }
+        public string CodClienteContribuinte { get; set; }
+
+        public UCDadosClienteOmie(Controller controller, LayoutController layoutController) {
+            _controller = controller;
+            _layoutController = layoutController;
+            InitializeComponent();
+        }
+        private void btnContinuarOmie_Click(object sender, System.EventArgs e) {
+            // Only empty or null text is rejected, so a code of just spaces passes; on failure the
+            // properties below keep their previous values.
+            if (string.IsNullOrEmpty(txtClienteContribuinte.Text) || string.IsNullOrEmpty(txtClienteNaoContribuinte.Text)) {
+                throw new Exception("Por favor, preencha todos os campos.");
+            }
+            
+            CodClienteNaoContribuinte = txtClienteNaoContribuinte.Text;
+            CodClienteContribuinte = txtClienteContribuinte.Text;
+
+            // The non-registered code goes first, then the registered one.
+            _layoutController.ExibirGeraPlanilha(CodClienteNaoContribuinte, CodClienteContribuinte);
+        }
+    }
+}
