@@ -1,4 +1,3 @@
-using GalleTor.Shared.Configurations;
 using System;
 using System.Windows.Forms;
 
@@ -14,10 +13,10 @@ namespace GalleTor.Presentation
         {
             // Visual styles must be enabled before any control is created, or controls render with
             // the classic look.
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
+            System.Windows.Forms.Application.EnableVisualStyles();
+            System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
             // Blocks until App closes.
-            Application.Run(new App());
+            System.Windows.Forms.Application.Run(new App());
         }
     }
 }

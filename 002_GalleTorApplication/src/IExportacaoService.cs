@@ -3,7 +3,7 @@ using OfficeOpenXml;
 using System.Data;
 using System.Threading.Tasks;
 
-namespace GalleTor.Application
+namespace GalleTor.Application.Interfaces
 {
     /// <summary>
     /// Exports module data to Excel; BuscarDados feeds PreencherPlanilha's DataTable for the same
@@ -13,7 +13,7 @@ namespace GalleTor.Application
     {
         Task Execute();
 
-        Task<DataTable> BuscarDados(ModuloEnum modulo);
+        Task<DataTable> BuscarDados(ModuloEnum modulo, bool unificarCadastros);
 
         /// <summary>
         /// Writes into the caller's worksheet; the caller keeps and saves the package.

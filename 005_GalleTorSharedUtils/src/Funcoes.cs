@@ -78,7 +78,7 @@ namespace GalleTor.Shared.Utils
             return string.Format(CultureInfo.GetCultureInfo("pt-BR"), "{0:C}", value).Replace("R$ ", "");
         }
 
-        public static bool IsAPI(SistemaEnum sistema) => sistema == SistemaEnum.PocketAPI_MelmeTro || sistema == SistemaEnum.SincronizadorAPI || sistema == SistemaEnum.ProcessadorJsonSAP;
+        public static bool IsAPI(this SistemaEnum sistema) => sistema == SistemaEnum.Getrak || sistema == SistemaEnum.Omie || sistema == SistemaEnum.Fulltrack;
 
         public static string ValidaTipoCliente(string tipoCliente)
         {

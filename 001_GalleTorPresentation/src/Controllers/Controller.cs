@@ -49,49 +49,46 @@ namespace GalleTor.Presentation.Controllers
 
         /// <summary>
         /// Each entry is one system/template pair offered in the UI; the same system may appear
-        /// more than once, as SERVICE and EUGESTOR each do with ORGANIZADA and LAYOUT_RS.
+        /// more than once, as Service and EuGestor each do with the Service and EuGestor templates.
         /// </summary>
         public void RegistrarListaTemplatesExportacao()
         {
             var templates = new List<ParametrosExportacao>
             {
-                //SERVICES
-                new ParametrosExportacao(SistemaEnum.SERVICE, TemplateEnum.ORGANIZADA, null),
-                new ParametrosExportacao(SistemaEnum.SERVICE, TemplateEnum.LAYOUT_RS, null),
+                //SERVICE
+                new ParametrosExportacao(SistemaEnum.Service, TemplateEnum.Service, null),
+                new ParametrosExportacao(SistemaEnum.Service, TemplateEnum.EuGestor, null),
 
-                //EU-GESTOR
-                new ParametrosExportacao(SistemaEnum.EUGESTOR, TemplateEnum.ORGANIZADA, null),
+                //EUGESTOR
+                new ParametrosExportacao(SistemaEnum.EuGestor, TemplateEnum.Service, null),
+                new ParametrosExportacao(SistemaEnum.EuGestor, TemplateEnum.EuGestor, null),
 
-                //PLATAFORMATTI
-                new ParametrosExportacao(SistemaEnum.PLATAFORMATTI, TemplateEnum.ORGANIZADA, null),
+                //ONCLICK
+                new ParametrosExportacao(SistemaEnum.OnClick, TemplateEnum.Service, null),
 
-                //PARTNER
-                new ParametrosExportacao(SistemaEnum.PARTNER, TemplateEnum.ORGANIZADA, null),
+                //PLANAS
+                new ParametrosExportacao(SistemaEnum.Planas, TemplateEnum.Service, null),
 
                 //GETRAK
-                new ParametrosExportacao(SistemaEnum.GETRAK, TemplateEnum.ORGANIZADA, null),
+                new ParametrosExportacao(SistemaEnum.Getrak, TemplateEnum.Service, null),
 
-                //GPROSEG
-                new ParametrosExportacao(SistemaEnum.GPROSEG, TemplateEnum.ORGANIZADA, null),
+                //IRIS
+                new ParametrosExportacao(SistemaEnum.Iris, TemplateEnum.Service, null),
 
-                //MELMETRO
-                new ParametrosExportacao(SistemaEnum.MELMETRO, TemplateEnum.ORGANIZADA, null),
+                //N1
+                new ParametrosExportacao(SistemaEnum.N1, TemplateEnum.Service, null),
 
                 //OMIE
-                new ParametrosExportacao(SistemaEnum.OMIE, TemplateEnum.ORGANIZADA, null),
+                new ParametrosExportacao(SistemaEnum.Omie, TemplateEnum.Service, null),
 
-                //SIGGA
-                new ParametrosExportacao(SistemaEnum.SIGGA, TemplateEnum.ORGANIZADA, null),
+                //STI3
+                new ParametrosExportacao(SistemaEnum.Sti3, TemplateEnum.Service, null),
 
                 //FULLTRACK
-                new ParametrosExportacao(SistemaEnum.FULLTRACK, TemplateEnum.ORGANIZADA, null),
+                new ParametrosExportacao(SistemaEnum.Fulltrack, TemplateEnum.Service, null),
 
-                //ASTRONC
-                new ParametrosExportacao(SistemaEnum.ASTRONC, TemplateEnum.ORGANIZADA, null),
-
-                //EU-GESTOR TO EU-GESTOR
-                new ParametrosExportacao(SistemaEnum.EUGESTOR, TemplateEnum.LAYOUT_RS, null)
-
+                //CRONOS
+                new ParametrosExportacao(SistemaEnum.Cronos, TemplateEnum.Service, null)
             };
 
             // The list is built just above, so it is never null and this guard only fires if every
@@ -118,66 +115,35 @@ namespace GalleTor.Presentation.Controllers
                 // Modulos empty and is caught by the check after the switch.
                 switch (template.SistemaEnum)
                 {
-                    case SistemaEnum.SERVICE:
-                        // The two SERVICE templates export different module sets; LAYOUT_RS adds
-                        // the detail and contact modules.
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
+                    case SistemaEnum.Service:
+                        if (template.TemplateEnum == TemplateEnum.Service)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Veiculo);
-                            template.Modulos.Add(ModuloEnum.Motorista);
-                            template.Modulos.Add(ModuloEnum.Cerca);
-                            template.Modulos.Add(ModuloEnum.GrupoCerca);
-                            template.Modulos.Add(ModuloEnum.Usuario);
-                            template.Modulos.Add(ModuloEnum.Chip);
-                            template.Modulos.Add(ModuloEnum.Contrato);
-                            template.Modulos.Add(ModuloEnum.Operadora);
-                            template.Modulos.Add(ModuloEnum.Equipamento);
-                            template.Modulos.Add(ModuloEnum.Evento);
-                            template.Modulos.Add(ModuloEnum.GrupoEvento);
-                            template.Modulos.Add(ModuloEnum.MensagemOfensiva);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.Contatos);
+                            template.Modulos.Add(ModuloEnum.ServicosMensais);
+                            template.Modulos.Add(ModuloEnum.Chaves);
+                            template.Modulos.Add(ModuloEnum.ContasReceber);
+                            template.Modulos.Add(ModuloEnum.ContasPagar);
+                            template.Modulos.Add(ModuloEnum.Produtos);
+                            template.Modulos.Add(ModuloEnum.ProdutosInstalados);
+                            template.Modulos.Add(ModuloEnum.Veiculos);
+                            template.Modulos.Add(ModuloEnum.Rastreadores);
+                            template.Modulos.Add(ModuloEnum.Chips);
+                            template.Modulos.Add(ModuloEnum.SacQuestoes);
+                            template.Modulos.Add(ModuloEnum.ServicosAdicionaisVeiculos);
                         }
-                        else if (template.TemplateEnum == TemplateEnum.LAYOUT_RS)
+                        else if (template.TemplateEnum == TemplateEnum.EuGestor)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Veiculo);
-                            template.Modulos.Add(ModuloEnum.Motorista);
-                            template.Modulos.Add(ModuloEnum.ClienteDetalhes);
-                            template.Modulos.Add(ModuloEnum.VeiculoDetalhes);
-                            template.Modulos.Add(ModuloEnum.MotoristaDetalhes);
-                            template.Modulos.Add(ModuloEnum.GrupoCerca);
-                            template.Modulos.Add(ModuloEnum.Cerca);
-                            template.Modulos.Add(ModuloEnum.ClienteContatos);
-                            template.Modulos.Add(ModuloEnum.Chip);
-                        }
-                        else
-                        {
-                            throw new NotImplementedException($"O template selecionado [{template.TemplateEnum.ToString().ToUpper()}] não foi homologado para o sistema {template.SistemaEnum.ToString().ToUpper()}");
-                        }
-
-                        break;
-                    case SistemaEnum.EUGESTOR:
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
-                        {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Motorista);
-                            template.Modulos.Add(ModuloEnum.Cerca);
-                            template.Modulos.Add(ModuloEnum.GrupoCerca);
-                            template.Modulos.Add(ModuloEnum.Chip);
-                            template.Modulos.Add(ModuloEnum.Contrato);
-                            template.Modulos.Add(ModuloEnum.Equipamento);
-                            template.Modulos.Add(ModuloEnum.Evento);
-                            template.Modulos.Add(ModuloEnum.MotoristaDetalhes);
-                        }
-                        else if (template.TemplateEnum == TemplateEnum.LAYOUT_RS)
-                        {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Veiculo);
-                            template.Modulos.Add(ModuloEnum.VeiculoDetalhes);
-                            template.Modulos.Add(ModuloEnum.Chip);
-                            template.Modulos.Add(ModuloEnum.ClienteContatos);
-                            template.Modulos.Add(ModuloEnum.ClienteDetalhes);
-                            template.Modulos.Add(ModuloEnum.Motorista);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.Contatos);
+                            template.Modulos.Add(ModuloEnum.Enderecos);
+                            template.Modulos.Add(ModuloEnum.Contratos);
+                            template.Modulos.Add(ModuloEnum.ServicosMensais);
+                            template.Modulos.Add(ModuloEnum.Servicos);
+                            template.Modulos.Add(ModuloEnum.Produtos);
+                            template.Modulos.Add(ModuloEnum.ContasReceber);
+                            template.Modulos.Add(ModuloEnum.BoletoInside);
+                            template.Modulos.Add(ModuloEnum.ContasPagar);
                         }
                         else
                         {
@@ -186,13 +152,28 @@ namespace GalleTor.Presentation.Controllers
                         }
 
                         break;
-                    case SistemaEnum.PLATAFORMATTI:
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
+                    case SistemaEnum.EuGestor:
+                        if (template.TemplateEnum == TemplateEnum.Service)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Veiculo);
-                            template.Modulos.Add(ModuloEnum.Cerca);
-                            template.Modulos.Add(ModuloEnum.Motorista);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.ServicosMensais);
+                            template.Modulos.Add(ModuloEnum.Produtos);
+                            template.Modulos.Add(ModuloEnum.ProdutosInstalados);
+                            template.Modulos.Add(ModuloEnum.ContasPagar);
+                            template.Modulos.Add(ModuloEnum.ContasReceber);
+                            template.Modulos.Add(ModuloEnum.Chips);
+                            template.Modulos.Add(ModuloEnum.Rastreadores);
+                            template.Modulos.Add(ModuloEnum.BoletoInside);
+                        }
+                        else if (template.TemplateEnum == TemplateEnum.EuGestor)
+                        {
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.Contatos);
+                            template.Modulos.Add(ModuloEnum.Enderecos);
+                            template.Modulos.Add(ModuloEnum.Contratos);
+                            template.Modulos.Add(ModuloEnum.ServicosMensais);
+                            template.Modulos.Add(ModuloEnum.Servicos);
+                            template.Modulos.Add(ModuloEnum.Produtos);
                         }
                         else
                         {
@@ -201,10 +182,13 @@ namespace GalleTor.Presentation.Controllers
                         }
 
                         break;
-                    case SistemaEnum.PARTNER:
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
+                    case SistemaEnum.OnClick:
+                        if (template.TemplateEnum == TemplateEnum.Service)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.Contatos);
+                            template.Modulos.Add(ModuloEnum.ContasReceber);
+                            template.Modulos.Add(ModuloEnum.ServicosMensais);
                         }
                         else
                         {
@@ -213,13 +197,10 @@ namespace GalleTor.Presentation.Controllers
                         }
 
                         break;
-                    case SistemaEnum.GETRAK:
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
+                    case SistemaEnum.Planas:
+                        if (template.TemplateEnum == TemplateEnum.Service)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Operadora);
-                            template.Modulos.Add(ModuloEnum.Equipamento);
-                            template.Modulos.Add(ModuloEnum.Evento);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
                         }
                         else
                         {
@@ -228,11 +209,13 @@ namespace GalleTor.Presentation.Controllers
                         }
 
                         break;
-                    case SistemaEnum.GPROSEG:
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
+                    case SistemaEnum.Getrak:
+                        if (template.TemplateEnum == TemplateEnum.Service)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Usuario);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.Rastreadores);
+                            template.Modulos.Add(ModuloEnum.Veiculos);
+                            template.Modulos.Add(ModuloEnum.Chips);
                         }
                         else
                         {
@@ -241,10 +224,11 @@ namespace GalleTor.Presentation.Controllers
                         }
 
                         break;
-                    case SistemaEnum.MELMETRO:
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
+                    case SistemaEnum.Iris:
+                        if (template.TemplateEnum == TemplateEnum.Service)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.Chaves);
                         }
                         else
                         {
@@ -253,14 +237,10 @@ namespace GalleTor.Presentation.Controllers
                         }
 
                         break;
-                    case SistemaEnum.SIGGA:
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
+                    case SistemaEnum.N1:
+                        if (template.TemplateEnum == TemplateEnum.Service)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Motorista);
-                            template.Modulos.Add(ModuloEnum.Chip);
-                            template.Modulos.Add(ModuloEnum.Cerca);
-                            template.Modulos.Add(ModuloEnum.GrupoCerca);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
                         }
                         else
                         {
@@ -269,14 +249,14 @@ namespace GalleTor.Presentation.Controllers
                         }
 
                         break;
-                    case SistemaEnum.OMIE:
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
+                    case SistemaEnum.Omie:
+                        if (template.TemplateEnum == TemplateEnum.Service)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Cerca);
-                            template.Modulos.Add(ModuloEnum.GrupoCerca);
-                            template.Modulos.Add(ModuloEnum.Motorista);
-                            template.Modulos.Add(ModuloEnum.Chip);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.ContasPagar);
+                            template.Modulos.Add(ModuloEnum.ContasReceber);
+                            template.Modulos.Add(ModuloEnum.ServicosMensais);
+                            template.Modulos.Add(ModuloEnum.Produtos);
                         }
                         else
                         {
@@ -285,13 +265,14 @@ namespace GalleTor.Presentation.Controllers
                         }
 
                         break;
-                    case SistemaEnum.FULLTRACK:
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
+                    case SistemaEnum.Sti3:
+                        if (template.TemplateEnum == TemplateEnum.Service)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Veiculo);
-                            template.Modulos.Add(ModuloEnum.Operadora);
-                            template.Modulos.Add(ModuloEnum.Equipamento);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.Produtos);
+                            template.Modulos.Add(ModuloEnum.ServicosMensais);
+                            template.Modulos.Add(ModuloEnum.ContasReceber);
+                            template.Modulos.Add(ModuloEnum.ContasPagar);
                         }
                         else
                         {
@@ -300,14 +281,29 @@ namespace GalleTor.Presentation.Controllers
                         }
 
                         break;
-                    case SistemaEnum.ASTRONC:
-                        if (template.TemplateEnum == TemplateEnum.ORGANIZADA)
+                    case SistemaEnum.Fulltrack:
+                        if (template.TemplateEnum == TemplateEnum.Service)
                         {
-                            template.Modulos.Add(ModuloEnum.Cliente);
-                            template.Modulos.Add(ModuloEnum.Cerca);
-                            template.Modulos.Add(ModuloEnum.GrupoCerca);
-                            template.Modulos.Add(ModuloEnum.Motorista);
-                            template.Modulos.Add(ModuloEnum.Chip);
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.Veiculos);
+                            template.Modulos.Add(ModuloEnum.Rastreadores);
+                            template.Modulos.Add(ModuloEnum.Contatos);
+                        }
+                        else
+                        {
+                            throw new NotImplementedException($"O template selecionado [{template.TemplateEnum.ToString().ToUpper()}] não foi homologado para o sistema {template.SistemaEnum.ToString().ToUpper()}")
+                            { Source = "RegistrarListaTemplatesExportacao" };
+                        }
+
+                        break;
+                    case SistemaEnum.Cronos:
+                        if (template.TemplateEnum == TemplateEnum.Service)
+                        {
+                            template.Modulos.Add(ModuloEnum.Pessoas);
+                            template.Modulos.Add(ModuloEnum.Produtos);
+                            template.Modulos.Add(ModuloEnum.ServicosMensais);
+                            template.Modulos.Add(ModuloEnum.ContasReceber);
+                            template.Modulos.Add(ModuloEnum.ContasPagar);
                         }
                         else
                         {
@@ -327,25 +323,25 @@ namespace GalleTor.Presentation.Controllers
         }
 
         /// <summary>
-        /// ESCOLHA is placed first as the placeholder entry, followed by each registered system
+        /// Selecione is placed first as the placeholder entry, followed by each registered system
         /// once, in registration order, even when it has several templates.
         /// </summary>
         public IEnumerable<SistemaEnum> BuscarListaSistemas()
         {
-            var arr = new List<SistemaEnum> { SistemaEnum.ESCOLHA };
+            var arr = new List<SistemaEnum> { SistemaEnum.Selecione };
             arr.AddRange(Templates.Select(sistema => sistema.SistemaEnum).Distinct().ToArray());
 
             return arr.AsEnumerable();
         }
 
         /// <summary>
-        /// Lists only the templates registered for the chosen system, again led by the ESCOLHA
+        /// Lists only the templates registered for the chosen system, again led by the Selecione
         /// placeholder; an unregistered system yields only that placeholder.
         /// </summary>
         public IEnumerable<TemplateEnum> BuscarListaTemplates(SistemaEnum sistemaSelecionado)
         {
-            var arr = new List<TemplateEnum> { TemplateEnum.ESCOLHA };
-            arr.AddRange(Templates.Where(sis => sis.SistemaEnum == sistemaSelecionado && sis.TemplateEnum != TemplateEnum.ESCOLHA).Select(sis => sis.TemplateEnum).ToArray());
+            var arr = new List<TemplateEnum> { TemplateEnum.Selecione };
+            arr.AddRange(Templates.Where(sis => sis.SistemaEnum == sistemaSelecionado && sis.TemplateEnum != TemplateEnum.Selecione).Select(sis => sis.TemplateEnum).ToArray());
 
             return arr.AsEnumerable();
         }
@@ -371,8 +367,8 @@ namespace GalleTor.Presentation.Controllers
         }
 
         /// <summary>
-        /// Throws when the chosen system and the database disagree: SERVICE needs a Service
-        /// database and EUGESTOR needs one that is not. When the connection test fails it returns
+        /// Throws when the chosen system and the database disagree: Service needs a Service
+        /// database and EuGestor needs one that is not. When the connection test fails it returns
         /// without error.
         /// </summary>
         public async Task ValidaBaseConectada(DriverConexaoEnum tipoConexao, string servidor, string @base, string usuario, string senha)
@@ -390,10 +386,10 @@ namespace GalleTor.Presentation.Controllers
 
                 // Reads the system from the export view, so that view must already hold the user's
                 // choice when this runs.
-                if (Layout.ViewDadosExportacao.Sistema == SistemaEnum.SERVICE && !await IsBaseService(@base, repositorio))
+                if (Layout.ViewDadosExportacao.Sistema == SistemaEnum.Service && !await IsBaseService(@base, repositorio))
                     throw new Exception("Foi informado o sistema [SERVICE], porém a base de dados informada não é do Service, verifique e tente novamente");
 
-                if (Layout.ViewDadosExportacao.Sistema == SistemaEnum.EUGESTOR && await IsBaseService(@base, repositorio))
+                if (Layout.ViewDadosExportacao.Sistema == SistemaEnum.EuGestor && await IsBaseService(@base, repositorio))
                     throw new Exception("Foi informado o sistema [EUGESTOR], porém a base de dados informada não é do EuGestor, verifique e tente novamente");
             }
         }
@@ -457,8 +453,8 @@ namespace GalleTor.Presentation.Controllers
         }
 
         /// <summary>
-        /// Dispatches by template: ORGANIZADA goes to an API service or a database export;
-        /// LAYOUT_RS is handled only for SERVICE and EUGESTOR. Other combinations still report
+        /// Dispatches by template: Service goes to an API service or a database export;
+        /// EuGestor is handled only for the Service and EuGestor systems. Other combinations still report
         /// completion without writing anything.
         /// </summary>
         public async Task GerarPlanilhas(string unidadeStr, string empresaStr, string destinoArquivo, SistemaEnum sistemaSelecionado, TemplateEnum templateSelecionado, IEnumerable<ModuloEnum> modulosSelecionado, DadosConexao dadosConexao, ProgressReport progressReport, bool unificarDados, string codClienteNaoContribuinteOmie, string codClienteContribuinteOmie)
@@ -482,13 +478,13 @@ namespace GalleTor.Presentation.Controllers
                     parametros.AtualizarFiltrosService(unidade, empresa);
                 }
 
-                if (parametros.TemplateEnum == TemplateEnum.ORGANIZADA)
+                if (parametros.TemplateEnum == TemplateEnum.Service)
                 {
                     // API systems read url, system and secret from the API connection view and
                     // ignore dadosConexao.
                     if (Funcoes.IsAPI(parametros.SistemaEnum))
                     {
-                        if (parametros.SistemaEnum == SistemaEnum.OMIE)
+                        if (parametros.SistemaEnum == SistemaEnum.Omie)
                         {
                             // The contributor and non-contributor client codes are passed in the
                             // reverse order of this method's parameters.
@@ -496,13 +492,13 @@ namespace GalleTor.Presentation.Controllers
                             var exportacaoOmieService = new ExportacaoOmieService(destinoArquivo, parametros, progressReport, omieService);
                             await exportacaoOmieService.Execute();
                         }
-                        else if (parametros.SistemaEnum == SistemaEnum.GETRAK)
+                        else if (parametros.SistemaEnum == SistemaEnum.Getrak)
                         {
                             var getrakService = new GetrakService(Layout.ViewConexaoAPI.Url, Layout.ViewConexaoAPI.Sistema);
                             var exportacaoGetrakService = new ExportacaoGetrakService(destinoArquivo, parametros, progressReport, getrakService);
                             await exportacaoGetrakService.Execute();
                         }
-                        else if (parametros.SistemaEnum == SistemaEnum.FULLTRACK)
+                        else if (parametros.SistemaEnum == SistemaEnum.Fulltrack)
                         {
                             var fulltrackService = new FulltrackService(Layout.ViewConexaoAPI.Url, Layout.ViewConexaoAPI.Sistema, Layout.ViewConexaoAPI.Secret, progressReport);
                             var exportacaoFulltrackService = new ExportacaoFulltrackService(destinoArquivo, parametros, progressReport, fulltrackService);
@@ -517,17 +513,17 @@ namespace GalleTor.Presentation.Controllers
                         await exportacaoService.Execute();
                     }
                 }
-                else if (parametros.TemplateEnum == TemplateEnum.LAYOUT_RS && sistemaSelecionado == SistemaEnum.SERVICE)
+                else if (parametros.TemplateEnum == TemplateEnum.EuGestor && sistemaSelecionado == SistemaEnum.Service)
                 {
-                    // SERVICE to LAYOUT_RS also applies FiltrosEG, which must be set beforehand;
-                    // the EUGESTOR branch below does not.
+                    // Service to the EuGestor template also applies FiltrosEG, which must be set
+                    // beforehand; the EuGestor branch below does not.
                     parametros.AtualizarFiltros(FiltrosEG);
                     progressReport.LblStatusGeralProgress.Report("Gravando dados na planilha");
                     var repositorio = await CriaRepositorio(parametros.Driver, dadosConexao);
                     var exportacaoService = new ExportacaoEuGestorService(destinoArquivo, parametros, repositorio, progressReport);
                     await exportacaoService.Execute();
                 }
-                else if (parametros.TemplateEnum == TemplateEnum.LAYOUT_RS && sistemaSelecionado == SistemaEnum.EUGESTOR)
+                else if (parametros.TemplateEnum == TemplateEnum.EuGestor && sistemaSelecionado == SistemaEnum.EuGestor)
                 {
                     progressReport.LblStatusGeralProgress.Report("Gravando dados na planilha");
                     var repositorio = await CriaRepositorio(parametros.Driver, dadosConexao);
@@ -555,7 +551,7 @@ namespace GalleTor.Presentation.Controllers
 
         /// <summary>
         /// A freshly created Settings object is never null, so the empty-string fallbacks only
-        /// cover unset values. The driver is always DEFAULT; the saved TipoConexao is not read
+        /// cover unset values. The driver is always SQLServer; the saved TipoConexao is not read
         /// here.
         /// </summary>
         public DadosConexao ObterDadosConexaoConfiguracoes()
@@ -567,7 +563,7 @@ namespace GalleTor.Presentation.Controllers
                 configuracoes?.Base ?? string.Empty,
                 configuracoes?.Usuario ?? string.Empty,
                 configuracoes?.Senha ?? string.Empty,
-                DriverConexaoEnum.DEFAULT
+                DriverConexaoEnum.SQLServer
             );
         }
 

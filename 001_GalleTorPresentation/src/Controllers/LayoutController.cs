@@ -127,19 +127,9 @@ namespace GalleTor.Presentation.Controllers
 
         public ProgressReport ExibirLoading()
         {
-            // No selected modules gives an empty list instead of a null, so the checks below all
-            // fail and the bar falls back to its minimum.
-            var modulos = ViewDadosExportacao.ModulosSelecionados?.ToList() ?? new System.Collections.Generic.List<ModuloEnum>();
-            int maxValue = 0;
-            // Client, address and contact share one three-step export, so selecting any of them,
-            // or all three, adds 3 only once. Client plus product plus supplier gives a maximum of
-            // 5.
-            if (modulos.Contains(ModuloEnum.Cliente) || modulos.Contains(ModuloEnum.Endereco) || modulos.Contains(ModuloEnum.Contato))
-                maxValue += 3;
-            if (modulos.Contains(ModuloEnum.Produto))                maxValue += 1;                    // 1 step
-            if (modulos.Contains(ModuloEnum.Fornecedor))              maxValue += 1;                    // 1 step
-            if (modulos.Contains(ModuloEnum.CentroDeCusto) || modulos.Contains(ModuloEnum.Departamento))
-                                                                       maxValue += 2;                    // 2 steps
+            // Every export reports one step per selected module, so the bar's maximum is the number
+            // of modules chosen; none selected falls back to the minimum below.
+            int maxValue = ViewDadosExportacao.ModulosSelecionados?.Count() ?? 0;
             // Keeps the progress maximum at one or more, so the loading screen never starts with a
             // zero range.
             if (maxValue <= 0) maxValue = 1;

@@ -1,7 +1,5 @@
-using GalleTor.Application.Service;
 using System;
 using System.Windows.Forms;
-using GalleTor.Domain.Entities;
 using GalleTor.Presentation.Controllers;
 
 namespace GalleTor.Presentation.Views {

@@ -28,7 +28,7 @@ namespace GalleTor.Presentation.Views
             {
                 if (cbSistema.SelectedIndex < 0)
                 {
-                    return SistemaEnum.SELECIONE;
+                    return SistemaEnum.Selecione;
                 }
 
                 // The index is cast straight to the enum, so the combo must list the values in
@@ -43,7 +43,7 @@ namespace GalleTor.Presentation.Views
             {
                 if (cbTemplate.SelectedIndex < 0)
                 {
-                    return TemplateEnum.SELECIONE;
+                    return TemplateEnum.Selecione;
                 }
 
                 // Same rule as Sistema: the template list's positions must match the TemplateEnum
@@ -118,7 +118,7 @@ namespace GalleTor.Presentation.Views
             cbSistema.Enabled = false;
 
             cbSistema.DataSource = _controller.BuscarListaSistemas();
-            cbSistema.SelectedItem = SistemaEnum.SELECIONE;
+            cbSistema.SelectedItem = SistemaEnum.Selecione;
 
             cbSistema.Enabled = true;
             cbSistema.Refresh();
@@ -130,8 +130,8 @@ namespace GalleTor.Presentation.Views
         {
             // Merging is offered only for the NOOVIS and HUNTER pair. Hiding the box also unchecks
             // it, so an earlier tick cannot reach UnificarCadastros.
-            if (sistemaSelecionado == SistemaEnum.NOOVIS &&
-                template == TemplateEnum.HUNTER)
+            if (sistemaSelecionado == SistemaEnum.EuGestor &&
+                template == TemplateEnum.Service)
             {
                 checkBoxUnificarCadastros.Visible = true;
             }  
@@ -150,7 +150,7 @@ namespace GalleTor.Presentation.Views
             cbTemplate.Enabled = false;
 
             cbTemplate.DataSource = _controller.BuscarListaTemplates(sistemaSelecionado);
-            cbTemplate.SelectedItem = TemplateEnum.SELECIONE;
+            cbTemplate.SelectedItem = TemplateEnum.Selecione;
 
             cbTemplate.Enabled = true;
             cbTemplate.Refresh();
@@ -159,11 +159,11 @@ namespace GalleTor.Presentation.Views
         {
             // With no system chosen there is nothing to load, and the current list is left as it
             // is.
-            if (sistema == SistemaEnum.SELECIONE)
+            if (sistema == SistemaEnum.Selecione)
                 return;
 
-            if (sistema == SistemaEnum.NOOVIS &&
-               template == TemplateEnum.HUNTER)
+            if (sistema == SistemaEnum.EuGestor &&
+               template == TemplateEnum.Service)
             {
                 checkBoxUnificarCadastros.Visible = true;
             }

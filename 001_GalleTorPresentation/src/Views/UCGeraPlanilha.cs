@@ -66,8 +66,8 @@ public class UCGeraPlanilha : UserControl
 
         var sistema = _controller.Layout.ViewDadosExportacao.Sistema;
         var templateExportacao = _controller.Layout.ViewDadosExportacao.Template;
-        if (sistema.Equals(SistemaEnum.EuGestor)
-            && templateExportacao.Equals(TemplateEnum.PlanilhaPadrao)
+        if (sistema.Equals(SistemaEnum.Service)
+            && templateExportacao.Equals(TemplateEnum.Service)
             && cbUnidades.SelectedValue.ToString() == "0")
         {
             _controller.Layout.ExibirGeraPlanilha(string.Empty, string.Empty);
@@ -78,12 +78,12 @@ public class UCGeraPlanilha : UserControl
 
     private async void CarregarListaModulos()
     {
-        if (_controller.Layout.ViewDadosExportacao.Sistema == SistemaEnum.Nenhum) return;
+        if (_controller.Layout.ViewDadosExportacao.Sistema == SistemaEnum.Selecione) return;
 
         var sistema = _controller.Layout.ViewDadosExportacao.Sistema;
         var templateExportacao = _controller.Layout.ViewDadosExportacao.Template;
-        if (sistema.Equals(SistemaEnum.EuGestor)
-            && templateExportacao.Equals(TemplateEnum.PlanilhaPadrao))
+        if (sistema.Equals(SistemaEnum.Service)
+            && templateExportacao.Equals(TemplateEnum.Service))
         {
             gpFiltros.Visible = true;
             lblFiltros.Visible = true;
@@ -160,8 +160,8 @@ public class UCGeraPlanilha : UserControl
             var templateExportacao = _controller.Layout.ViewDadosExportacao.Template;
             // With the mobile template and no filters chosen yet, generation stays disabled until
             // btnFilters_Click enables it.
-            if (sistema == SistemaEnum.EuGestor
-                && templateExportacao == TemplateEnum.PlanilhaGestaoMobile
+            if (sistema == SistemaEnum.Service
+                && templateExportacao == TemplateEnum.EuGestor
                 && _controller.FiltrosEG == null)
             {
                 btnGerarPlanilha.Enabled = false;

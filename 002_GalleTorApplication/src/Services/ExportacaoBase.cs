@@ -1,6 +1,5 @@
 using GalleTor.Application.Properties;
 using GalleTor.Domain.Enums;
-using GalleTor.Shared.ExtensionMethods;
 using OfficeOpenXml;
 using System;
 using System.Data;
@@ -23,7 +22,7 @@ namespace GalleTor.Application.Services
         {
             switch (modulo)
             {
-                case ModuloEnum.ChavesMonitoramento:
+                case ModuloEnum.Chaves:
                     return "CHAVES_MONITORAMENTO";
 
                 case ModuloEnum.ContasPagar:
@@ -32,34 +31,34 @@ namespace GalleTor.Application.Services
                 case ModuloEnum.ContasReceber:
                     return "CONTAS_RECEBER";
 
-                case ModuloEnum.Contato:
+                case ModuloEnum.Contatos:
                     return "PESSOAS_CONTATOS";
 
-                case ModuloEnum.Cadastro:
+                case ModuloEnum.Pessoas:
                     return "CADASTRO_PESSOAS";
 
-                case ModuloEnum.Produto:
+                case ModuloEnum.Produtos:
                     return "PRODUTOS";
 
-                case ModuloEnum.Item:
+                case ModuloEnum.ProdutosInstalados:
                     return "PRODUTOS_INSTALADOS";
 
-                case ModuloEnum.Rastreador:
+                case ModuloEnum.Rastreadores:
                     return "RASTREADORES";
 
-                case ModuloEnum.Chip:
+                case ModuloEnum.Chips:
                     return "CHIPs";
 
-                case ModuloEnum.SACQuestoes:
+                case ModuloEnum.SacQuestoes:
                     return "SAC_QUESTOES";
 
-                case ModuloEnum.ServicoMensal:
+                case ModuloEnum.ServicosMensais:
                     return "SERVICOS_MENSAIS";
 
-                case ModuloEnum.VeiculoRastreado:
+                case ModuloEnum.Veiculos:
                     return "VEICULOS_RASTREADOS";
 
-                case ModuloEnum.ServicoMensalVeiculo:
+                case ModuloEnum.ServicosAdicionaisVeiculos:
                     return "SERVICOS_MENSAIS_VEICULOS";
 
                 case ModuloEnum.BoletoInside:
@@ -174,7 +173,7 @@ namespace GalleTor.Application.Services
                 // The range always starts at row 2, whatever startRow is, so the row found above
                 // does not decide where data goes.
                 planilha.Cells[2, 1, dados.Rows.Count,
-                    colsNumber].LoadFromDataTable(dados);
+                    colsNumber].LoadFromDataTable(dados, false);
 
                 // The loop stops before the last column, so that column never gets date
                 // formatting.

@@ -6,7 +6,6 @@ using GalleTor.Domain.Models.EuGestorModels;
 using GalleTor.Domain.Models.EuGestorModels.BaseModels;
 using GalleTor.Infra.Models;
 using GalleTor.Infra.Services;
-using GalleTor.Shared.Extensions;
 using OfficeOpenXml;
 using System;
 using System.Collections.Generic;
@@ -27,7 +26,6 @@ namespace GalleTor.Application.Services
 
         public ExportacaoEuGestorService(string pastaDestino, ParametrosExportacao parametros, IRepository repositorio, ProgressReport progressReport)
         {
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
             _pastaDestino = pastaDestino;
             _parametros = parametros;
             _repositorio = repositorio;
@@ -40,17 +38,17 @@ namespace GalleTor.Application.Services
             {
                 // Sorting on a boolean key moves Cadastros to the front. The sort is stable, so
                 // the other selected modules keep their relative order.
-                _parametros.ModulosSelecionados = _parametros.ModulosSelecionados.OrderByDescending(hm => hm.Equals(ModuloEnum.Cadastros)).ToList();
+                _parametros.ModulosSelecionados = _parametros.ModulosSelecionados.OrderByDescending(hm => hm.Equals(ModuloEnum.Pessoas)).ToList();
 
                 // This is a lazy query over ModulosSelecionados and only runs at the ToList in the
                 // per-module loop. Every module handled by a grouped region must be excluded here,
                 // or it is exported a second time as its own file.
-                var modulosUnicos = _parametros.ModulosSelecionados.Where(x => x != ModuloEnum.Contratos && x != ModuloEnum.Pessoa && x != ModuloEnum.EnderecosAdicionais && x != ModuloEnum.ContasReceber && x != ModuloEnum.Boleto && x != ModuloEnum.Contratos && x != ModuloEnum.ContratosServicos && x != ModuloEnum.Cadastros);
+                var modulosUnicos = _parametros.ModulosSelecionados.Where(x => x != ModuloEnum.Contratos && x != ModuloEnum.Contatos && x != ModuloEnum.Enderecos && x != ModuloEnum.ContasReceber && x != ModuloEnum.BoletoInside && x != ModuloEnum.Contratos && x != ModuloEnum.ServicosMensais && x != ModuloEnum.Pessoas);
 
                 #region Cadastros - Todos os módulos que fazem parte desse agrupamento são gerados em um único arquivo.
-                if (_parametros.ModulosSelecionados.Contains(ModuloEnum.Cadastros) ||
-                _parametros.ModulosSelecionados.Contains(ModuloEnum.Pessoa) ||
-                _parametros.ModulosSelecionados.Contains(ModuloEnum.EnderecosAdicionais))
+                if (_parametros.ModulosSelecionados.Contains(ModuloEnum.Pessoas) ||
+                _parametros.ModulosSelecionados.Contains(ModuloEnum.Contatos) ||
+                _parametros.ModulosSelecionados.Contains(ModuloEnum.Enderecos))
                 {
                     var planilhas = new List<string>();
                     var particao = 0;
@@ -62,24 +60,24 @@ namespace GalleTor.Application.Services
                     var nomePlanilhaEnderecos = string.Empty;
                     var contagem = 0;
 
-                    foreach (var modulo in _parametros.ModulosSelecionados.Where(x => x == ModuloEnum.Cadastros || x == ModuloEnum.Pessoa || x == ModuloEnum.EnderecosAdicionais))
+                    foreach (var modulo in _parametros.ModulosSelecionados.Where(x => x == ModuloEnum.Pessoas || x == ModuloEnum.Contatos || x == ModuloEnum.Enderecos))
                     {
                         _progressReport.LblModuloAtualProgress.Report(modulo.ToString().ToUpper());
                         _progressReport.ProgressGeral.Report(1);
-                        if (modulo == ModuloEnum.Cadastros)
+                        if (modulo == ModuloEnum.Pessoas)
                         {
                             var query = _parametros.ObterQueryModulo(modulo);
                             dadosPessoas = await BuscarRepositorio(query);
                             
                             nomePlanilhaPessoas = BuscarNomePlanilha(modulo);
                         }
-                        else if (modulo == ModuloEnum.Pessoa)
+                        else if (modulo == ModuloEnum.Contatos)
                         {
                             var query = _parametros.ObterQueryModulo(modulo);
                             dadosContatos = await BuscarRepositorio(query);
                             nomePlanilhaContatos = BuscarNomePlanilha(modulo);
                         }
-                        else if (modulo == ModuloEnum.EnderecosAdicionais)
+                        else if (modulo == ModuloEnum.Enderecos)
                         {
                             var query = _parametros.ObterQueryModulo(modulo);
                             dadosEnderecos = await BuscarRepositorio(query);
@@ -99,8 +97,8 @@ namespace GalleTor.Application.Services
                     if (planilhas.Count < planilhasNecessarias)
                         while (planilhasNecessarias > planilhas.Count())
                         {
-                            var arquivoDestino = CriarArquivoDestino(_parametros.SistemaEnum.ToString(), _parametros.TemplateEnum.ToString(), ModuloEnum.Cadastros.ToString(), _pastaDestino, particao++.ToString());
-                            await AbrirArquivoTemplate(arquivoDestino, ModuloEnum.Cadastros);
+                            var arquivoDestino = CriarArquivoDestino(_parametros.SistemaEnum.ToString(), _parametros.TemplateEnum.ToString(), ModuloEnum.Pessoas.ToString(), _pastaDestino, particao++.ToString());
+                            await AbrirArquivoTemplate(arquivoDestino, ModuloEnum.Pessoas);
                             planilhas.Add(arquivoDestino);
                         }
 
@@ -123,7 +121,7 @@ namespace GalleTor.Application.Services
                             await PreencherPlanilha(dado.Endereco, worksheet);
 
                             var arquivoDestino = planilhas[contagem];
-                            byte[] data = await excelTemplate.GetAsByteArrayAsync();
+                            byte[] data = excelTemplate.GetAsByteArray();
                             File.WriteAllBytes(arquivoDestino, data);
                         }
                         contagem++;
@@ -136,7 +134,7 @@ namespace GalleTor.Application.Services
 
                 #region Contas a Receber - Todos os módulos que fazem parte desse agrupamento são gerados em um único arquivo.
                 if (_parametros.ModulosSelecionados.Contains(ModuloEnum.ContasReceber) ||
-                    _parametros.ModulosSelecionados.Contains(ModuloEnum.Boleto))
+                    _parametros.ModulosSelecionados.Contains(ModuloEnum.BoletoInside))
                 {
                     var planilhas = new List<string>();
                     var particao = 0;
@@ -147,7 +145,7 @@ namespace GalleTor.Application.Services
                     var nomePlanilhaBoletos = string.Empty;
                     var contagem = 0;
 
-                    foreach (var modulo in _parametros.ModulosSelecionados.Where(x => x == ModuloEnum.Boleto || x == ModuloEnum.ContasReceber))
+                    foreach (var modulo in _parametros.ModulosSelecionados.Where(x => x == ModuloEnum.BoletoInside || x == ModuloEnum.ContasReceber))
                     {
                         _progressReport.LblModuloAtualProgress.Report(modulo.ToString().ToUpper());
                         _progressReport.ProgressGeral.Report(1);
@@ -160,7 +158,7 @@ namespace GalleTor.Application.Services
                                     nomePlanilhaContatos = BuscarNomePlanilha(modulo);
                                 }
                                 break;
-                            case ModuloEnum.Boleto:
+                            case ModuloEnum.BoletoInside:
                                 {
                                     var query = _parametros.ObterQueryModulo(modulo);
                                     dadosBoletos = await BuscarRepositorio(query);
@@ -196,7 +194,7 @@ namespace GalleTor.Application.Services
                             await PreencherPlanilha(dado.Boletos, worksheet);
 
                             arquivoDestino = planilhas[contagem];
-                            byte[] data = await excelTemplate.GetAsByteArrayAsync();
+                            byte[] data = excelTemplate.GetAsByteArray();
                             File.WriteAllBytes(arquivoDestino, data);
                         }
 
@@ -208,14 +206,14 @@ namespace GalleTor.Application.Services
 
                 #region Contratos - Todos os módulos que fazem parte desse agrupamento são gerados em um único arquivo.
                 if (_parametros.ModulosSelecionados.Contains(ModuloEnum.Contratos) ||
-                    _parametros.ModulosSelecionados.Contains(ModuloEnum.ContratosServicos))
+                    _parametros.ModulosSelecionados.Contains(ModuloEnum.ServicosMensais))
                 {
                     var dadosServicos = new DataTable();
                     DataTable dadosContratos = new DataTable();
                     var nomePlanilhaContratos = string.Empty;
                     var nomePlanilhaServicos = string.Empty;
 
-                    foreach (var modulo in _parametros.ModulosSelecionados.Where(a => a == ModuloEnum.Contratos || a == ModuloEnum.ContratosServicos))
+                    foreach (var modulo in _parametros.ModulosSelecionados.Where(a => a == ModuloEnum.Contratos || a == ModuloEnum.ServicosMensais))
                     {
                         _progressReport.LblModuloAtualProgress.Report(modulo.ToString().ToUpper());
                         _progressReport.ProgressGeral.Report(1);
@@ -225,11 +223,11 @@ namespace GalleTor.Application.Services
                             dadosContratos = await BuscarRepositorio(query);
                             nomePlanilhaContratos = BuscarNomePlanilha(ModuloEnum.Contratos);
                         }
-                        else if (modulo == ModuloEnum.ContratosServicos)
+                        else if (modulo == ModuloEnum.ServicosMensais)
                         {
-                            var query = _parametros.ObterQueryModulo(ModuloEnum.ContratosServicos);
+                            var query = _parametros.ObterQueryModulo(ModuloEnum.ServicosMensais);
                             dadosServicos = await BuscarRepositorio(query);
-                            nomePlanilhaServicos = BuscarNomePlanilha(ModuloEnum.ContratosServicos);
+                            nomePlanilhaServicos = BuscarNomePlanilha(ModuloEnum.ServicosMensais);
                         }
                     }
 
@@ -260,7 +258,7 @@ namespace GalleTor.Application.Services
                         await PreencherPlanilha(todosContratos, worksheet);
                         await PreencherPlanilha(todosServicos, planilhaServicos);
 
-                        byte[] data = await excelTemplate.GetAsByteArrayAsync();
+                        byte[] data = excelTemplate.GetAsByteArray();
                         File.WriteAllBytes(arquivoDestino, data);
                     }
                 }
@@ -293,7 +291,7 @@ namespace GalleTor.Application.Services
                         // expected name.
                         var worksheet = excelTemplate.Workbook.Worksheets[nomePlanilha] ?? excelTemplate.Workbook.Worksheets.FirstOrDefault();
                         await PreencherPlanilha(dadosContatos, worksheet);
-                        var data = await excelTemplate.GetAsByteArrayAsync();
+                        var data = excelTemplate.GetAsByteArray();
                         File.WriteAllBytes(arquivoDestino, data);
 
                         // CopyToDataTable throws when its source has no rows. The remainder is
@@ -343,22 +341,22 @@ namespace GalleTor.Application.Services
             Byte[] data;
             switch (modulo)
             {
-                case ModuloEnum.Cadastros:
+                case ModuloEnum.Pessoas:
                     data = Resources.EuGestor_Pessoas;
                     break;
-                case ModuloEnum.Pessoa:
+                case ModuloEnum.Contatos:
                     data = Resources.EuGestor_Pessoas;
                     break;
                 case ModuloEnum.Contratos:
                     data = Resources.EuGestor_Contratos;
                     break;
-                case ModuloEnum.ContratosServicos:
+                case ModuloEnum.ServicosMensais:
                     data = Resources.EuGestor_Contratos;
                     break;
-                case ModuloEnum.EnderecosAdicionais:
+                case ModuloEnum.Enderecos:
                     data = Resources.EuGestor_Pessoas;
                     break;
-                case ModuloEnum.Boleto:
+                case ModuloEnum.BoletoInside:
                     data = Resources.EuGestor_ContasReceber;
                     break;
                 case ModuloEnum.ContasPagar:
@@ -367,7 +365,7 @@ namespace GalleTor.Application.Services
                 case ModuloEnum.ContasReceber:
                     data = Resources.EuGestor_ContasReceber;
                     break;
-                case ModuloEnum.ProdutoServico:
+                case ModuloEnum.Servicos:
                     data = Resources.EuGestor_Servicos;
                     break;
                 case ModuloEnum.Produtos:
@@ -393,23 +391,23 @@ namespace GalleTor.Application.Services
         {
             switch (modulo)
             {
-                case ModuloEnum.Cadastros:
+                case ModuloEnum.Pessoas:
                     return "PESSOA";
-                case ModuloEnum.Pessoa:
+                case ModuloEnum.Contatos:
                     return "CONTATOS_ADICIONAIS";
-                case ModuloEnum.EnderecosAdicionais:
+                case ModuloEnum.Enderecos:
                     return "ENDEREÇOS_ADICIONAIS";
                 case ModuloEnum.Contratos:
                     return "CONTRATOS";
-                case ModuloEnum.ContratosServicos:
+                case ModuloEnum.ServicosMensais:
                     return "SERVIÇOS DO CONTRATO";
-                case ModuloEnum.Boleto:
+                case ModuloEnum.BoletoInside:
                     return "BOLETO_INSIDE";
                 case ModuloEnum.ContasPagar:
                     return "CONTAS A PAGAR";
                 case ModuloEnum.ContasReceber:
                     return "CONTAS A RECEBER";
-                case ModuloEnum.ProdutoServico :
+                case ModuloEnum.Servicos :
                     return "SERVIÇOS";
                 case ModuloEnum.Produtos:
                     return "PRODUTOS";

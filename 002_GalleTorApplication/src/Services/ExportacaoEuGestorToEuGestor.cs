@@ -3,7 +3,6 @@ using GalleTor.Domain.Enums;
 using GalleTor.Domain.Interfaces;
 using GalleTor.Domain.Models;
 using GalleTor.Infra.Models;
-using GalleTor.Shared.Enums;
 using OfficeOpenXml;
 using System;
 using System.Data;
@@ -31,9 +30,6 @@ namespace GalleTor.Application.Services
             string pastaDestino,
             ProgressReport progressReport)
         {
-            // EPPlus needs a license context before any package is opened; this sets it
-            // process-wide.
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
             _parametros = parametros;
             _repositorio = repositorio;
             _pastaDestino = pastaDestino;
@@ -49,23 +45,23 @@ namespace GalleTor.Application.Services
                 _parametros.ModulosSelecionados =
                     (_parametros.ModulosSelecionados ?? new System.Collections.Generic.List<ModuloEnum>())
                     .Distinct()
-                    .OrderByDescending(m => m == ModuloEnum.Cadastro)
+                    .OrderByDescending(m => m == ModuloEnum.Pessoas)
                     .ToList();
 
                 // Selecting any one of people, contacts or addresses exports all three, because
                 // they share one workbook.
                 var exportaPessoasContatosEnderecos =
-                    _parametros.ModulosSelecionados.Contains(ModuloEnum.Cadastro) ||
-                    _parametros.ModulosSelecionados.Contains(ModuloEnum.Contato) ||
-                    _parametros.ModulosSelecionados.Contains(ModuloEnum.Endereco);
+                    _parametros.ModulosSelecionados.Contains(ModuloEnum.Pessoas) ||
+                    _parametros.ModulosSelecionados.Contains(ModuloEnum.Contatos) ||
+                    _parametros.ModulosSelecionados.Contains(ModuloEnum.Enderecos);
 
-                var exportaProdutos = _parametros.ModulosSelecionados.Contains(ModuloEnum.Produto);
-                var exportaServicos = _parametros.ModulosSelecionados.Contains(ModuloEnum.Servico);
+                var exportaProdutos = _parametros.ModulosSelecionados.Contains(ModuloEnum.Produtos);
+                var exportaServicos = _parametros.ModulosSelecionados.Contains(ModuloEnum.Servicos);
                 // Contracts and monthly services share one workbook, so either choice exports
                 // both.
                 var exportaContratosGrupo =
-                    _parametros.ModulosSelecionados.Contains(ModuloEnum.Contrato) ||
-                    _parametros.ModulosSelecionados.Contains(ModuloEnum.ServicoMensal);
+                    _parametros.ModulosSelecionados.Contains(ModuloEnum.Contratos) ||
+                    _parametros.ModulosSelecionados.Contains(ModuloEnum.ServicosMensais);
 
                 if (!exportaPessoasContatosEnderecos && !exportaProdutos && !exportaServicos && !exportaContratosGrupo)
                     return;
@@ -97,18 +93,18 @@ namespace GalleTor.Application.Services
         {
             _progressReport.LblModuloAtualProgress.Report("Contratos".ToUpperInvariant());
             _progressReport.ProgressGeral.Report(1);
-            var dadosContratos = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Contrato));
+            var dadosContratos = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Contratos));
 
             _progressReport.LblModuloAtualProgress.Report("ServicosMensais".ToUpperInvariant());
             _progressReport.ProgressGeral.Report(1);
-            var dadosServicosMensais = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.ServicoMensal));
+            var dadosServicosMensais = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.ServicosMensais));
 
             if ((dadosContratos == null || dadosContratos.Rows.Count == 0)
                 && (dadosServicosMensais == null || dadosServicosMensais.Rows.Count == 0))
                 return;
 
-            var nomePlanilhaContratos = BuscarNomePlanilha(ModuloEnum.Contrato);
-            var nomePlanilhaServicosMensais = BuscarNomePlanilha(ModuloEnum.ServicoMensal);
+            var nomePlanilhaContratos = BuscarNomePlanilha(ModuloEnum.Contratos);
+            var nomePlanilhaServicosMensais = BuscarNomePlanilha(ModuloEnum.ServicosMensais);
 
             var arquivoDestino = CriarArquivoDestino(
                 _parametros.SistemaEnum.ToString(),
@@ -118,7 +114,7 @@ namespace GalleTor.Application.Services
 
             // Writes the contracts template bytes over the path before EPPlus opens it, so the
             // package edits a copy of the template.
-            ObterBytesPlanilha(arquivoDestino, ModuloEnum.Contrato);
+            ObterBytesPlanilha(arquivoDestino, ModuloEnum.Contratos);
 
             using (var excelTemplate = new ExcelPackage(new FileInfo(arquivoDestino)))
             {
@@ -133,7 +129,7 @@ namespace GalleTor.Application.Services
                 await PreencherPlanilha(dadosContratos, wsContratos);
                 await PreencherPlanilha(dadosServicosMensais, wsServicosMensais);
 
-                File.WriteAllBytes(arquivoDestino, await excelTemplate.GetAsByteArrayAsync());
+                File.WriteAllBytes(arquivoDestino, excelTemplate.GetAsByteArray());
             }
         }
 
@@ -145,10 +141,10 @@ namespace GalleTor.Application.Services
         {
             _progressReport.LblModuloAtualProgress.Report("Servicos".ToUpperInvariant());
             _progressReport.ProgressGeral.Report(1);
-            var dados = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Servico));
+            var dados = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Servicos));
             if (dados == null || dados.Rows.Count == 0) return;
 
-            var nomePlanilha = BuscarNomePlanilha(ModuloEnum.Servico);
+            var nomePlanilha = BuscarNomePlanilha(ModuloEnum.Servicos);
             int limitacao = BuscaLimitacao(nomePlanilha);
 
             int particao = 0;
@@ -177,7 +173,7 @@ namespace GalleTor.Application.Services
 
                 particao++;
 
-                ObterBytesPlanilha(arquivoDestino, ModuloEnum.Servico);
+                ObterBytesPlanilha(arquivoDestino, ModuloEnum.Servicos);
 
                 using (var excelTemplate = new ExcelPackage(new FileInfo(arquivoDestino)))
                 {
@@ -191,7 +187,7 @@ namespace GalleTor.Application.Services
                         throw new Exception("A planilha do template não foi encontrada.");
 
                     await PreencherPlanilha(partial, planilha);
-                    File.WriteAllBytes(arquivoDestino, await excelTemplate.GetAsByteArrayAsync());
+                    File.WriteAllBytes(arquivoDestino, excelTemplate.GetAsByteArray());
                 }
 
                 // The processed rows are removed by copying the rest into a new table.
@@ -221,16 +217,16 @@ namespace GalleTor.Application.Services
             byte[] recursoEmbutido =
                 modulo switch
                 {
-                    ModuloEnum.Cadastro
-                        or ModuloEnum.Contato
-                        or ModuloEnum.Endereco
+                    ModuloEnum.Pessoas
+                        or ModuloEnum.Contatos
+                        or ModuloEnum.Enderecos
                         => Resources.EuGestor_Pessoas,
 
-                    ModuloEnum.Produto => Resources.EuGestor_Produtos,
-                    ModuloEnum.Servico => Resources.EuGestor_Servicos,
+                    ModuloEnum.Produtos => Resources.EuGestor_Produtos,
+                    ModuloEnum.Servicos => Resources.EuGestor_Servicos,
 
-                    ModuloEnum.Contrato
-                        or ModuloEnum.ServicoMensal
+                    ModuloEnum.Contratos
+                        or ModuloEnum.ServicosMensais
                         => Resources.EuGestor_Contratos,
 
                     _ => throw new Exception(
@@ -259,15 +255,15 @@ namespace GalleTor.Application.Services
         {
             return modulo switch
             {
-                ModuloEnum.Cadastro => "PESSOA",
-                ModuloEnum.Contato => "CONTATOS_ADICIONAIS",
-                ModuloEnum.Endereco => "ENDEREÇOS_ADICIONAIS",
+                ModuloEnum.Pessoas => "PESSOA",
+                ModuloEnum.Contatos => "CONTATOS_ADICIONAIS",
+                ModuloEnum.Enderecos => "ENDEREÇOS_ADICIONAIS",
 
-                ModuloEnum.Produto => "PRODUTOS",
-                ModuloEnum.Servico => "SERVIÇOS",
+                ModuloEnum.Produtos => "PRODUTOS",
+                ModuloEnum.Servicos => "SERVIÇOS",
 
-                ModuloEnum.Contrato => "CONTRATOS",
-                ModuloEnum.ServicoMensal => "SERVIÇOS DO CONTRATO",
+                ModuloEnum.Contratos => "CONTRATOS",
+                ModuloEnum.ServicosMensais => "SERVIÇOS DO CONTRATO",
 
                 _ => throw new Exception(
                     $"O módulo {modulo.ToString().ToUpperInvariant()} " +
@@ -303,19 +299,19 @@ namespace GalleTor.Application.Services
         {
             _progressReport.LblModuloAtualProgress.Report("Pessoas".ToUpperInvariant());
             _progressReport.ProgressGeral.Report(1);
-            var dadosPessoas = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Cadastro));
+            var dadosPessoas = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Pessoas));
 
             _progressReport.LblModuloAtualProgress.Report("Contatos".ToUpperInvariant());
             _progressReport.ProgressGeral.Report(1);
-            var dadosContatos = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Contato));
+            var dadosContatos = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Contatos));
 
             _progressReport.LblModuloAtualProgress.Report("Enderecos".ToUpperInvariant());
             _progressReport.ProgressGeral.Report(1);
-            var dadosEnderecos = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Endereco));
+            var dadosEnderecos = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Enderecos));
 
-            var nomePlanilhaCadastro = BuscarNomePlanilha(ModuloEnum.Cadastro);
-            var nomePlanilhaContatos = BuscarNomePlanilha(ModuloEnum.Contato);
-            var nomePlanilhaEnderecos = BuscarNomePlanilha(ModuloEnum.Endereco);
+            var nomePlanilhaCadastro = BuscarNomePlanilha(ModuloEnum.Pessoas);
+            var nomePlanilhaContatos = BuscarNomePlanilha(ModuloEnum.Contatos);
+            var nomePlanilhaEnderecos = BuscarNomePlanilha(ModuloEnum.Enderecos);
 
             var arquivoDestino = CriarArquivoDestino(
                 _parametros.SistemaEnum.ToString(),
@@ -323,7 +319,7 @@ namespace GalleTor.Application.Services
                 "Pessoas",
                 _pastaDestino);
 
-            ObterBytesPlanilha(arquivoDestino, ModuloEnum.Cadastro);
+            ObterBytesPlanilha(arquivoDestino, ModuloEnum.Pessoas);
 
             using (var excelTemplate = new ExcelPackage(new FileInfo(arquivoDestino)))
             {
@@ -338,7 +334,7 @@ namespace GalleTor.Application.Services
                 await PreencherPlanilha(dadosContatos, wsContatos);
                 await PreencherPlanilha(dadosEnderecos, wsEnderecos);
 
-                File.WriteAllBytes(arquivoDestino, await excelTemplate.GetAsByteArrayAsync());
+                File.WriteAllBytes(arquivoDestino, excelTemplate.GetAsByteArray());
             }
         }
 
@@ -346,10 +342,10 @@ namespace GalleTor.Application.Services
         {
             _progressReport.LblModuloAtualProgress.Report("Produtos".ToUpperInvariant());
             _progressReport.ProgressGeral.Report(1);
-            var dados = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Produto));
+            var dados = await BuscarRepositorio(_parametros.ObterQueryModulo(ModuloEnum.Produtos));
             if (dados == null || dados.Rows.Count == 0) return;
 
-            var nomePlanilha = BuscarNomePlanilha(ModuloEnum.Produto);
+            var nomePlanilha = BuscarNomePlanilha(ModuloEnum.Produtos);
             int limitacao = BuscaLimitacao(nomePlanilha);
 
             int particao = 0;
@@ -378,7 +374,7 @@ namespace GalleTor.Application.Services
 
                 particao++;
 
-                ObterBytesPlanilha(arquivoDestino, ModuloEnum.Produto);
+                ObterBytesPlanilha(arquivoDestino, ModuloEnum.Produtos);
 
                 using (var excelTemplate = new ExcelPackage(new FileInfo(arquivoDestino)))
                 {
@@ -390,7 +386,7 @@ namespace GalleTor.Application.Services
                         throw new Exception("A planilha do template não foi encontrada.");
 
                     await PreencherPlanilha(partial, planilha);
-                    File.WriteAllBytes(arquivoDestino, await excelTemplate.GetAsByteArrayAsync());
+                    File.WriteAllBytes(arquivoDestino, excelTemplate.GetAsByteArray());
                 }
 
                 if (dados.Rows.Count > limitacao)

@@ -28,9 +28,6 @@ namespace GalleTor.Application.Services
         private readonly FulltrackService _service;
         public ExportacaoFulltrackService(string pastaDestino, ParametrosExportacao parametros, ProgressReport progressReport, FulltrackService servico)
         {
-            // EPPlus refuses to open or save a package unless LicenseContext is set, so it is set
-            // here before the template is opened.
-            ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
             this._pastaDestino = pastaDestino;
             this._parametros = parametros;
             this._progressReport = progressReport;
@@ -47,7 +44,7 @@ namespace GalleTor.Application.Services
             List<Rastreador> rastreadores;
             switch (modulo)
             {
-                case ModuloEnum.Cliente:
+                case ModuloEnum.Pessoas:
                     clientes = this._service.BuscarClientesFulltrack();
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<ClienteBase>(this._service.ClientesParaClientesBase(clientes)));
                 case ModuloEnum.Veiculos:
@@ -79,7 +76,7 @@ namespace GalleTor.Application.Services
                 ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
                 // OrderByDescending on a bool sorts true before false, and the sort is stable, so
                 // Cliente moves to the front and the other modules keep their chosen order.
-                this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Cliente)).ToList();
+                this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();
                 foreach (ModuloEnum modulo in this._parametros.ModulosSelecionados)
                 {
                     this._progressReport.LblStatusGeralProgress.Report(modulo.ToString().ToUpper());

@@ -39,7 +39,6 @@ namespace GalleTor.Application.Services
 
         public ExportacaoGetrakService(string pastaDestino, ParametrosExportacao parametros, ProgressReport progressReport, GetrakService servico)
         {
-            ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
             this._pastaDestino = pastaDestino;
             this._parametros = parametros;
             this._progressReport = progressReport;
@@ -54,7 +53,7 @@ namespace GalleTor.Application.Services
         {
             switch (modulo)
             {
-                case ModuloEnum.Cliente:
+                case ModuloEnum.Pessoas:
                     List<Cliente> clientes = this._service.BuscaClientesGetrak();
                     this._clientesBase = this._service.ClienteParaClienteBase(clientes);
                     // Sub-clients take the highest legacy customer code as a base. This throws if
@@ -95,7 +94,7 @@ namespace GalleTor.Application.Services
                 ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
                 // Cliente must run first, because _clientesBase feeds the vehicle and tracker
                 // conversions. The other modules keep the order the user selected.
-                this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Cliente)).ToList();
+                this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();
                 foreach (ModuloEnum modulo in this._parametros.ModulosSelecionados)
                 {
                     this._progressReport.LblStatusGeralProgress.Report(modulo.ToString().ToUpper());

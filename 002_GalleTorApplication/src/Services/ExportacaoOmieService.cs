@@ -28,8 +28,6 @@ namespace GalleTor.Application.Services
         private readonly OmieService _servico;
         public ExportacaoOmieService(string pastaDestino, ParametrosExportacao parametros, ProgressReport progressReport, OmieService servico)
         {
-            // EPPlus needs a license context set before any package is used.
-            OfficeOpenXml.ExcelPackage.LicenseContext = OfficeOpenXml.LicenseContext.NonCommercial;
             this._pastaDestino = pastaDestino;
             this._parametros = parametros;
             this._progressReport = progressReport;
@@ -43,7 +41,7 @@ namespace GalleTor.Application.Services
                 ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
                 // A stable sort puts Cliente first and keeps the relative order of the remaining
                 // modules.
-                this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Cliente)).ToList();
+                this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();
                 foreach (ModuloEnum modulo in this._parametros.ModulosSelecionados)
                 {
                     // This reports to the current-module label, not to the general status label
@@ -74,13 +72,13 @@ namespace GalleTor.Application.Services
         {
             switch (modulo)
             {
-                case ModuloEnum.Cliente:
+                case ModuloEnum.Pessoas:
                     List<Cliente> clientes = this._servico.BuscaClientesOmie();
                     // Contracts are loaded with customers because the customer conversion combines
                     // both lists.
                     List<Contrato> contratos = this._servico.BuscaContratosOmie();
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<ClienteBase>(this._servico.ClienteParaClienteBase(clientes, contratos)));
-                case ModuloEnum.Financeiro:
+                case ModuloEnum.ContasPagar:
                     List<ContaPagar> contasPagar = this._servico.BuscaContasPagarOmie();
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<ContaPagarBase>(this._servico.ContasPagarParaContasBase(contasPagar)));
                 case ModuloEnum.ContasReceber:

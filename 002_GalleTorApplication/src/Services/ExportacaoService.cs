@@ -32,7 +32,6 @@ namespace GalleTor.Application.Services
         /// </summary>
         public ExportacaoService(string pastaDestino, ParametrosExportacao parametros, IRepository repositorio, ProgressReport progressReport, bool unificarCadastros)
         {
-            ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
             this._parametros = parametros;
             this._repositorio = repositorio;
             this._pastaDestino = pastaDestino;
@@ -45,7 +44,6 @@ namespace GalleTor.Application.Services
         /// </summary>
         public ExportacaoService(string pastaDestino, ParametrosExportacao parametros, ProgressReport progressReport, ModulosBase modulosBase)
         {
-            ExcelPackage.LicenseContext = LicenseContext.NonCommercial;
             this._parametros = parametros;
             this._progressReport = progressReport;
             this._pastaDestino = pastaDestino;
@@ -59,7 +57,7 @@ namespace GalleTor.Application.Services
                 ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
                 // The true key sorts first and the sort is stable, so Cliente leads and the user's
                 // order holds for the rest.
-                this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Cliente)).ToList();
+                this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();
                 foreach (ModuloEnum modulo in this._parametros.ModulosSelecionados)
                 {
                     this._progressReport.LblModuloAtualProgress.Report(modulo.ToString().ToUpper());
@@ -73,7 +71,7 @@ namespace GalleTor.Application.Services
                 }
                 // Unlike the other exporters, the bytes are produced asynchronously. They are
                 // still written only after all sheets are filled.
-                File.WriteAllBytes(arquivoDestino, await excelTemplate.GetAsByteArrayAsync());
+                File.WriteAllBytes(arquivoDestino, excelTemplate.GetAsByteArray());
             }
             catch (Exception ex)
             {

@@ -43,7 +43,7 @@ namespace GalleTor.Infra.Common
 
             switch (tipoConexao)
             {
-                case DriverConexaoEnum.SqlServer:
+                case DriverConexaoEnum.SQLServer:
                     dbConnection = new SqlConnection(stringConexao);
                     break;
 
@@ -51,11 +51,11 @@ namespace GalleTor.Infra.Common
                     dbConnection = new FbConnection(stringConexao);
                     break;
 
-                case DriverConexaoEnum.PostgreSQL:
+                case DriverConexaoEnum.PostgreSql:
                     dbConnection = new NpgsqlConnection(stringConexao);
                     break;
 
-                case DriverConexaoEnum.MySql:
+                case DriverConexaoEnum.MySQL:
                     dbConnection = new MySqlConnection(stringConexao);
                     break;
 
@@ -65,7 +65,7 @@ namespace GalleTor.Infra.Common
 
                 // Three file-based sources share the OleDb provider. Their differences exist only
                 // in the connection string.
-                case DriverConexaoEnum.DBase:
+                case DriverConexaoEnum.Access:
                 case DriverConexaoEnum.Excel:
                 case DriverConexaoEnum.Paradox:
                     dbConnection = new OleDbConnection(stringConexao);
@@ -87,7 +87,7 @@ namespace GalleTor.Infra.Common
 
             switch (tipoConexao)
             {
-                case DriverConexaoEnum.SqlServer:
+                case DriverConexaoEnum.SQLServer:
                     var stringConnection = new SqlConnectionStringBuilder
                     {
                         DataSource = servidor,
@@ -113,7 +113,7 @@ namespace GalleTor.Infra.Common
                     strConexao = firebirdConnection.ToString();
                     break;
 
-                case DriverConexaoEnum.PostgreSQL:
+                case DriverConexaoEnum.PostgreSql:
                     var postegreConnection = new NpgsqlConnectionStringBuilder
                     {
                         Host = servidor,
@@ -126,7 +126,7 @@ namespace GalleTor.Infra.Common
                     strConexao = postegreConnection.ToString();
                     break;
 
-                case DriverConexaoEnum.MySql:
+                case DriverConexaoEnum.MySQL:
                     var mySqlConnection = new MySqlConnectionStringBuilder
                     {
                         Server = servidor,
@@ -184,7 +184,7 @@ namespace GalleTor.Infra.Common
 
                 // For dBase only senha is used, as the Jet database password. usuario and @base
                 // are ignored.
-                case DriverConexaoEnum.DBase:
+                case DriverConexaoEnum.Access:
                     var dbaseConnection = new OleDbConnectionStringBuilder
                     {
                         Provider = "Microsoft.Jet.OLEDB.4.0",

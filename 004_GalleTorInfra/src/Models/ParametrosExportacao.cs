@@ -102,7 +102,7 @@ namespace GalleTor.Infra.Models
 
                     switch (TemplateEnum)
                     {
-                        case TemplateEnum.Nenhum:
+                        case TemplateEnum.Service:
                             return new Service_ServiceQueries(Unidade, Empresa, 0);
 
                         case TemplateEnum.EuGestor:
@@ -112,11 +112,11 @@ namespace GalleTor.Infra.Models
                             throw new NotImplementedException("O template não foi criado para o sistema selecionado") { Source = "CriarTemplate" };
                     }
 
-                case SistemaEnum.Eugestor:
+                case SistemaEnum.EuGestor:
 
                     switch (TemplateEnum)
                     {
-                        case TemplateEnum.Nenhum:
+                        case TemplateEnum.Service:
                             return new EuGestor_ServiceQueries(0);
 
                         case TemplateEnum.EuGestor:
@@ -126,7 +126,7 @@ namespace GalleTor.Infra.Models
                             throw new NotImplementedException("O template não foi criado para o sistema selecionado") { Source = "CriarTemplate" };
                     }
 
-                case SistemaEnum.Onclick:
+                case SistemaEnum.OnClick:
                     return new OnClick_ServiceQueries();
 
                 case SistemaEnum.Planas:
@@ -158,31 +158,31 @@ namespace GalleTor.Infra.Models
             switch (SistemaEnum)
             {
                 case SistemaEnum.Service:
-                    return DriverConexaoEnum.SqlServer;
+                    return DriverConexaoEnum.SQLServer;
 
-                case SistemaEnum.Eugestor:
-                    return DriverConexaoEnum.SqlServer;
+                case SistemaEnum.EuGestor:
+                    return DriverConexaoEnum.SQLServer;
 
-                case SistemaEnum.Onclick:
+                case SistemaEnum.OnClick:
                     return DriverConexaoEnum.Firebird;
 
                 case SistemaEnum.Planas:
                     return DriverConexaoEnum.Firebird;
 
                 case SistemaEnum.Iris:
-                    return DriverConexaoEnum.SqlServer;
+                    return DriverConexaoEnum.SQLServer;
 
                 case SistemaEnum.N1:
-                    return DriverConexaoEnum.SqlServer;
+                    return DriverConexaoEnum.SQLServer;
 
                 case SistemaEnum.Sti3:
-                    return DriverConexaoEnum.MySql;
+                    return DriverConexaoEnum.MySQL;
 
                 case SistemaEnum.Cronos:
-                    return DriverConexaoEnum.SqlServer;
+                    return DriverConexaoEnum.SQLServer;
 
                 default:
-                    return DriverConexaoEnum.SqlServer;
+                    return DriverConexaoEnum.SQLServer;
             }
         }
 
@@ -243,10 +243,10 @@ namespace GalleTor.Infra.Models
                 case ModuloEnum.Enderecos:
                     return Queries.QueryEnderecosTemplate();
 
-                case ModuloEnum.BoletosInside:
+                case ModuloEnum.BoletoInside:
                     return Queries.QueryBoletoInsideTemplate();
 
-                case ModuloEnum.ServicosMensaisVeiculos:
+                case ModuloEnum.ServicosAdicionaisVeiculos:
                     return Queries.QueryServicosMensaisVeiculosTemplate();
 
                 default:
@@ -307,10 +307,10 @@ namespace GalleTor.Infra.Models
                 case ModuloEnum.Enderecos:
                     return Queries.QueryEnderecosTemplate();
 
-                case ModuloEnum.BoletosInside:
+                case ModuloEnum.BoletoInside:
                     return Queries.QueryBoletoInsideTemplate();
 
-                case ModuloEnum.ServicosMensaisVeiculos:
+                case ModuloEnum.ServicosAdicionaisVeiculos:
                     return Queries.QueryServicosMensaisVeiculosTemplate();
 
                 default:

@@ -114,7 +114,7 @@ namespace GalleTor.Infra.Queries
         {
             // Besides building this query, this sets the client filter that QueryContatosTemplate
             // reuses.
-            _filtroClientes = CriarFiltroCliente(ModuloEnum.Clientes);
+            _filtroClientes = CriarFiltroCliente(ModuloEnum.Pessoas);
 
             return $@"
                  SELECT {(this._top > 0 ? string.Format("Top {0}", this._top) : string.Empty)}
@@ -638,9 +638,9 @@ namespace GalleTor.Infra.Queries
 
         public string QueryEnderecosTemplate()
         {
-            // Overwrites the shared client filter; ModuloEnum.Endereco applies every Clientes
+            // Overwrites the shared client filter; ModuloEnum.Enderecos applies every Clientes
             // filter, FaturaLote included.
-            _filtroClientes = CriarFiltroCliente(ModuloEnum.Endereco);
+            _filtroClientes = CriarFiltroCliente(ModuloEnum.Enderecos);
 
             // Three address sources are combined: the invoice address, the billing address, and
             // the extra client addresses. The first two are included only when their street is not

@@ -418,7 +418,7 @@ namespace GalleTor.Infra.Services
              {
                  case VeiculoEnum.Carro:
                      return "Carro";
-                 case VeiculoEnum.Caminhão:
+                 case VeiculoEnum.Caminhao:
                      return "Caminhao";
                  case VeiculoEnum.Onibus:
                      return "Onibus";

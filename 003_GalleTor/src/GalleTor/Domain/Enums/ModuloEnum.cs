@@ -22,6 +22,7 @@ namespace GalleTor.Domain.Enums
         SacQuestoes = 13,
         Enderecos = 14,
         BoletoInside = 15,
-        ServicosAdicionaisVeiculos = 16
+        ServicosAdicionaisVeiculos = 16,
+        Locacao = 17
     }
 }

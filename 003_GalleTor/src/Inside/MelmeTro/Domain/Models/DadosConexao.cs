@@ -1,6 +1,6 @@
-using Inside.MelmeTro.Domain.Enums;
+using GalleTor.Domain.Enums;
 
-namespace Inside.MelmeTro.Domain.Models
+namespace GalleTor.Domain.Models
 {
     /// <summary>
     /// Connection settings for the local target database; the driver defaults to SQLServer when

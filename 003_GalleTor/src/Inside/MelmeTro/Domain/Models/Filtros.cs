@@ -1,4 +1,4 @@
-namespace Inside.MelmeTro.Domain.Models
+namespace GalleTor.Domain.Models
 {
     /// <summary>
     /// Groups one filter per exported module; any of them may be null when its module has no filter

@@ -1,6 +1,6 @@
 using System;
 
-namespace Inside.MelmeTro.Domain.Models
+namespace GalleTor.Domain.Models
 {
     /// <summary>
     /// Three progress sinks: two status texts and one overall integer. Any of them may be unset, so

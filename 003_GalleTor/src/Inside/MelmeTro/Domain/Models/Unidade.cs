@@ -1,4 +1,4 @@
-namespace Inside.MelmeTro.Domain.Models
+namespace GalleTor.Domain.Models
 {
     public class Unidade
     {

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace Inside.MelmeTro.Domain.Models.OmieModels
+namespace GalleTor.Domain.Models.OmieModels
 
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
 
-namespace Inside.MelmeTro.Domain.Models.OmieModels
+namespace GalleTor.Domain.Models.OmieModels
 {
     /// <summary>
     /// A customer record from the service; property names differ from the JSON keys, so mapping

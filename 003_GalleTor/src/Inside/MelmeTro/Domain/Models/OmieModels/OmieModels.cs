@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
 
-namespace Inside.MelmeTro.Domain.Models.OmieModels
+namespace GalleTor.Domain.Models.OmieModels
 {
     /// <summary>
     /// One page of a list response; only the list for the call made is filled, and the others stay
