@@ -4,6 +4,8 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build GalleTor.sln -nologo -v q
+bash db/servidores.sh iniciar
+trap 'bash db/servidores.sh parar' EXIT
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 export MONO_IOMAP=all
 xvfb=(); [ -n "$DISPLAY" ] || xvfb=(xvfb-run -a -s "-screen 0 1024x768x24")

@@ -1,0 +1,14 @@
+/* Sample Planas database (Firebird): the table and columns Planas_ServiceQueries reads. */
+CREATE TABLE CLIENTE (CODIGO INTEGER NOT NULL PRIMARY KEY, NOME VARCHAR(100), NOME2 VARCHAR(100), CPFCNPJ VARCHAR(20), CLI_RG VARCHAR(20),
+  ENDERECO VARCHAR(100), CLI_NUM VARCHAR(10), BAIRRO VARCHAR(60), CIDADE VARCHAR(60), UF CHAR(2), CEP VARCHAR(9), PONTOREFERENCIA VARCHAR(60),
+  CLI_ENDCOB VARCHAR(100), CLI_BAICOB VARCHAR(60), CLI_UFCOB CHAR(2), CLI_CEPCOB VARCHAR(9), FONE1 VARCHAR(20), FONE2 VARCHAR(20),
+  CLI_EMAIL VARCHAR(100), CLI_DATACAD DATE, OBS VARCHAR(100), OBS2 VARCHAR(100), OBSERVACAO VARCHAR(100), CLI_ATIVO CHAR(1));
+
+INSERT INTO CLIENTE VALUES (1, 'Escola Pequeno Príncipe', 'Pequeno Príncipe', '33444555000166', '', 'Rua Sete de Setembro', '410', 'Centro',
+  'Maringá', 'PR', '87013-000', 'Em frente à praça', 'Rua Sete de Setembro', 'Centro', 'PR', '87013-000', '4430301010', '', 'secretaria@pp.edu.br',
+  '2017-02-01', 'Horário comercial. ', 'Chave na portaria. ', 'Sem cão', 'A');
+INSERT INTO CLIENTE VALUES (2, 'Ana Lima', 'Ana Lima', '45645645600', '998877', 'Rua Ipê', '77', 'Zona 5', 'Maringá', 'PR', '87015-000', NULL,
+  NULL, NULL, NULL, NULL, '4432323232', '', 'ana@email.com', '2020-11-30', '', '', '', 'A');
+INSERT INTO CLIENTE VALUES (3, 'Cliente Inativo', NULL, '11111111111', NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL,
+  NULL, NULL, NULL, '2015-01-01', NULL, NULL, NULL, 'I');
+COMMIT;
