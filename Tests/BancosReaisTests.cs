@@ -65,7 +65,7 @@ namespace GalleTor.Tests
             var pessoas = Ler(arquivo, "CADASTRO_PESSOAS");
             Assert.Equal(new[] { "1", "2", "501" }, pessoas.Skip(1).Select(l => l[0]).ToArray());
             Assert.Equal("Rastreadores do Sul SA", pessoas[3][4]);
-            Assert.Equal("349.9", Ler(arquivo, "PRODUTOS")[1][24]);
+            Assert.Equal(349.9.ToString(), Ler(arquivo, "PRODUTOS")[1][24]);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using GalleTor.Domain.Enums.GetrakEnums;
@@ -29,7 +30,7 @@ namespace GalleTor.Infra.Services
         {
             var clientToken = new RestClient();
 
-            clientToken.BaseUrl = new Uri("https://api.getrak.com/newkoauth/oauth/token?grant_type=client_credentials");
+            clientToken.BaseUrl = new Uri(ConfigurationManager.AppSettings["GetrakTokenUrl"] ?? "https://api.getrak.com/newkoauth/oauth/token?grant_type=client_credentials");
 
             var requestToken = new RestRequest();
             requestToken.AddHeader("Content-Type", "application/x-www-form-urlencoded;charset=UTF-8");
