@@ -10,7 +10,7 @@ runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.cons
 export MONO_IOMAP=all LANG=pt_BR.UTF-8
 xvfb=(); [ -n "$DISPLAY" ] || xvfb=(xvfb-run -a -s "-screen 0 1024x768x24")
 set +e
-"${xvfb[@]}" mono "$runner" Tests/bin/Debug/net48/GalleTor.Tests.dll -noshadow -parallel none -xml Tests/bin/resultado.xml
+timeout 1800 "${xvfb[@]}" mono "$runner" Tests/bin/Debug/net48/GalleTor.Tests.dll -noshadow -parallel none -xml Tests/bin/resultado.xml
 code=$?
 set -e
 python3 - <<'PY'

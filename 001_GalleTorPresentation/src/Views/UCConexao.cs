@@ -94,7 +94,6 @@ namespace GalleTor.Presentation.Views
                 Conexao = null;
                 var dados = ObterDadosConexao();
                 Conexao = await _controller.CriarConexao(dados.Driver, dados.Servidor, dados.Base, dados.Usuario, dados.Senha);
-                Shared.Utils.Alert.Informacao("Conexão realizada com sucesso");
             }
             catch (Exception ex)
             {

@@ -114,7 +114,7 @@ public class UCGeraPlanilha : UserControl
         if (string.IsNullOrEmpty(caminho))
             caminho = Microsoft.Win32.Registry
                 .GetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\Shell Folders",
-                    "{374DE290-123F-4565-9164-39C4925E467B}", string.Empty).ToString().Replace("\\", "\\") ??
+                    "{374DE290-123F-4565-9164-39C4925E467B}", string.Empty)?.ToString().Replace("\\", "\\") ??
                       string.Empty;
 
         txtDestinoPlanilha.Text = caminho;

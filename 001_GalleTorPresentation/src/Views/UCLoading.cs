@@ -41,6 +41,8 @@ namespace GalleTor.Presentation.Views
                     if (newValue < ProgressoGeral.Minimum) newValue = ProgressoGeral.Minimum;
                     if (newValue > ProgressoGeral.Maximum) newValue = ProgressoGeral.Maximum;
                     ProgressoGeral.Value = newValue;
+                    // Each reported step is one module done, so the last one offers the destination folder.
+                    AvancarEtapa();
                 }),
 
                 LblStatusGeralProgress = new Progress<string>((value) =>
