@@ -128,7 +128,7 @@ namespace GalleTor.Presentation.Views
 
         private void CarregarListaTemplates(SistemaEnum sistemaSelecionado, TemplateEnum template)
         {
-            // Merging is offered only for the NOOVIS and HUNTER pair. Hiding the box also unchecks
+            // Merging is offered only for the EuGestor and Service pair. Hiding the box also unchecks
             // it, so an earlier tick cannot reach UnificarCadastros.
             if (sistemaSelecionado == SistemaEnum.EuGestor &&
                 template == TemplateEnum.Service)

@@ -36,7 +36,7 @@ namespace GalleTor.Application.Services
         {
             try
             {
-                // Sorting on a boolean key moves Cadastros to the front. The sort is stable, so
+                // Sorting on a boolean key moves Pessoas to the front. The sort is stable, so
                 // the other selected modules keep their relative order.
                 _parametros.ModulosSelecionados = _parametros.ModulosSelecionados.OrderByDescending(hm => hm.Equals(ModuloEnum.Pessoas)).ToList();
 
@@ -330,8 +330,8 @@ namespace GalleTor.Application.Services
         }
 
         /// <summary>
-        /// Several modules share one template. Cadastros, Pessoa and EnderecosAdicionais use the
-        /// people workbook, Contratos and ContratosServicos the contracts workbook, and Boleto and
+        /// Several modules share one template. Pessoas, Contatos and Enderecos use the people
+        /// workbook, Contratos and ServicosMensais the contracts workbook, and BoletoInside and
         /// ContasReceber the receivables workbook. Any module not listed throws before the file is
         /// touched.
         /// </summary>
