@@ -54,6 +54,8 @@ namespace GalleTor.Tests
             var salvos = app.Controller.ObterDadosConexaoConfiguracoes();
             Assert.Equal(("127.0.0.1", "sti3", "galletor"), (salvos.Servidor, salvos.Base, salvos.Usuario));
             Assert.Equal("sti3", Controle<TextBox>(new UCConexao(app.Controller), "txtBase").Text);
+            // Saving the connection leaves the buttons' colour as designed.
+            Assert.Equal(System.Drawing.Color.FromArgb(91, 0, 156).ToArgb(), app.Controller.ObterCorPrimaria().ToArgb());
             app.Dispose();
         }
 
@@ -79,6 +81,12 @@ namespace GalleTor.Tests
                 Control proxima = sistema == SistemaEnum.Omie ? (Control)app.Controller.Layout.ViewDadosClienteOmie : app.Controller.Layout.ViewGeraPlanilha;
                 Assert.NotNull(proxima);
                 Assert.Same(proxima, proxima.Parent.Controls[0]);
+                // The button that goes on from the client codes lies inside the window, whatever font draws it.
+                if (sistema == SistemaEnum.Omie)
+                {
+                    var continuar = Controle<Button>(proxima, "btnContinuarOmie");
+                    Assert.True(app.ClientRectangle.Contains(app.RectangleToClient(continuar.RectangleToScreen(continuar.ClientRectangle))));
+                }
                 Assert.Equal(("http://127.0.0.1:8081", "conta"), (api.Url, api.Sistema));
                 app.Dispose();
             }

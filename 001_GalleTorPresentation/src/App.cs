@@ -1,5 +1,7 @@
 using GalleTor.Presentation.Controllers;
 using GalleTor.Shared.Utils;
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace GalleTor.Presentation
@@ -14,6 +16,10 @@ namespace GalleTor.Presentation
         public App()
         {
             InitializeComponent();
+            // Font scaling under Mono, which draws Segoe UI with a lower font, makes the window shorter
+            // than designed, while a screen in a smaller font (the Omie client codes) keeps its designed
+            // height: the window keeps at least the designed size.
+            ClientSize = new Size(Math.Max(ClientSize.Width, 488), Math.Max(ClientSize.Height, 363));
 
             Controller = new Controller(pnlConteudo);
             lblVersao.Text = Controller.Layout.ObterVersao();

@@ -73,15 +73,12 @@ namespace GalleTor.Presentation.Properties {
             }
         }
         
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("91, 0, 156")]
         public global::System.Drawing.Color Primary {
             get {
                 return ((global::System.Drawing.Color)(this["Primary"]));
-            }
-            set {
-                this["Primary"] = value;
             }
         }
         
