@@ -18,7 +18,8 @@ namespace GalleTor.Presentation.Views {
             // Only empty or null text is rejected, so a code of just spaces passes; on failure the
             // properties below keep their previous values.
             if (string.IsNullOrEmpty(txtClienteContribuinte.Text) || string.IsNullOrEmpty(txtClienteNaoContribuinte.Text)) {
-                throw new Exception("Por favor, preencha todos os campos.");
+                Shared.Utils.Alert.Erro("Por favor, preencha todos os campos.");
+                return;
             }
             
             CodClienteNaoContribuinte = txtClienteNaoContribuinte.Text;
