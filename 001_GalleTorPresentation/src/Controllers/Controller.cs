@@ -379,7 +379,7 @@ namespace GalleTor.Presentation.Controllers
             var conecta = await fabricaConexoes.TentativaConexao(tipoConexao, servidor, @base, usuario, senha);
             if (conecta)
             {
-                var conexaoRetorno = await fabricaConexoes.CriarConexao(tipoConexao, servidor, @base, usuario, senha);
+                using var conexaoRetorno = await fabricaConexoes.CriarConexao(tipoConexao, servidor, @base, usuario, senha);
                 conexaoRetorno.Open();
 
                 var repositorio = new Repository(conexaoRetorno);

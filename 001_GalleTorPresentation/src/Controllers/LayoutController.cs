@@ -67,7 +67,8 @@ namespace GalleTor.Presentation.Controllers
         public void ExibirConexaoAPI(SistemaEnum sistema)
         {
             // Built fresh each time because the screen depends on the chosen system, unlike the
-            // database screen, which is reused.
+            // database screen, which is reused; the one it replaces is disposed.
+            ViewConexaoAPI?.Dispose();
             ViewConexaoAPI = new UCConexaoApi(_controller, sistema);
 
             if (!_container.Controls.Contains(ViewConexaoAPI))
@@ -113,7 +114,8 @@ namespace GalleTor.Presentation.Controllers
         public void ExibirGeraPlanilha(string codClienteNaoContribuinteOmie = "", string codClienteContribuinteOmie = "")
         {
             // Recreated on each call so the client codes passed in always reach the new screen;
-            // both default to empty.
+            // both default to empty. The screen it replaces is disposed.
+            ViewGeraPlanilha?.Dispose();
             ViewGeraPlanilha = new UCGeraPlanilha(_controller, codClienteNaoContribuinteOmie, codClienteContribuinteOmie);
 
             if (!_container.Controls.Contains(ViewGeraPlanilha))
@@ -135,7 +137,8 @@ namespace GalleTor.Presentation.Controllers
             if (maxValue <= 0) maxValue = 1;
 
             // A new loading screen is built on every call, so the progress report returned always
-            // belongs to this run's bar.
+            // belongs to this run's bar; the previous run's screen is disposed.
+            ViewLoading?.Dispose();
             ViewLoading = new UCLoading(_controller, maxValue);
             if (!_container.Controls.Contains(ViewLoading))
             {
@@ -166,11 +169,14 @@ namespace GalleTor.Presentation.Controllers
         }
 
         /// <summary>
-        /// Clears only these three screens, so the next visit builds them again while the others
-        /// stay cached.
+        /// Disposes and clears only these three screens, so the next visit builds them again while
+        /// the others stay cached.
         /// </summary>
         public void Reset()
         {
+            ViewGeraPlanilha?.Dispose();
+            ViewDadosExportacao?.Dispose();
+            ViewConexao?.Dispose();
             ViewGeraPlanilha = null;
             ViewDadosExportacao = null;
             ViewConexao = null;

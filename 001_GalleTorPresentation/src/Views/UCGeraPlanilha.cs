@@ -68,7 +68,7 @@ public class UCGeraPlanilha : UserControl
         var templateExportacao = _controller.Layout.ViewDadosExportacao.Template;
         if (sistema.Equals(SistemaEnum.Service)
             && templateExportacao.Equals(TemplateEnum.Service)
-            && cbUnidades.SelectedValue.ToString() == "0")
+            && (cbUnidades.SelectedValue?.ToString() ?? "0") == "0")
         {
             _controller.Layout.ExibirGeraPlanilha(string.Empty, string.Empty);
             throw new Exception("É obrigatório que seja informado o filtro da Unidade")
@@ -88,12 +88,19 @@ public class UCGeraPlanilha : UserControl
             gpFiltros.Visible = true;
             lblFiltros.Visible = true;
             // Clear and disable the list while the units load, so an old entry can't be picked
-            // during the await.
+            // during the await. A failed lookup is shown here, since it can't reach Load's catch.
             cbUnidades.DataSource = null;
             cbUnidades.Enabled = false;
-            cbUnidades.DataSource = await _controller.BuscarUnidadesService();
-            cbUnidades.ValueMember = "CodUnidade";
-            cbUnidades.DisplayMember = "UnidadeDescreve";
+            try
+            {
+                cbUnidades.DataSource = await _controller.BuscarUnidadesService();
+                cbUnidades.ValueMember = "CodUnidade";
+                cbUnidades.DisplayMember = "UnidadeDescreve";
+            }
+            catch (Exception exception)
+            {
+                Alert.Erro(exception.Message);
+            }
             cbUnidades.Enabled = true;
             // A new unit list invalidates any previously loaded companies.
             cbEmpresas.DataSource = null;
@@ -220,7 +227,7 @@ public class UCGeraPlanilha : UserControl
 
     private void LocalArquivo_Click(object sender, EventArgs e)
     {
-        var dialog = new FolderBrowserDialog();
+        using var dialog = new FolderBrowserDialog();
         dialog.Description = "Destino da planilha padrão";
 
         if (dialog.ShowDialog() == DialogResult.OK) txtDestinoPlanilha.Text = dialog.SelectedPath;
@@ -255,7 +262,10 @@ public class UCGeraPlanilha : UserControl
         long.TryParse(cbUnidades?.SelectedValue?.ToString(), out var codigo);
         if (codigo != -1 && codigo != 0)
         {
-            cbEmpresas.DataSource = await _controller.BuscarEmpresasService(codigo.ToString());
+            var empresas = await _controller.BuscarEmpresasService(codigo.ToString());
+            // A unit chosen during the await has its own lookup: this older list is dropped.
+            if (!long.TryParse(cbUnidades?.SelectedValue?.ToString(), out var atual) || atual != codigo) return;
+            cbEmpresas.DataSource = empresas;
             cbEmpresas.ValueMember = "CodEmpresa";
             cbEmpresas.DisplayMember = "EmpresaDescreve";
             cbEmpresas.Enabled = true;

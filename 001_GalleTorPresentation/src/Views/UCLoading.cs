@@ -108,6 +108,7 @@ namespace GalleTor.Presentation.Views
             {
                 BeginInvoke(new System.Windows.Forms.MethodInvoker(() =>
                 {
+                    lblModuloAtual.Text = modulo;
                     System.Windows.Forms.Application.DoEvents();
                     System.Windows.Forms.Application.DoEvents();
                 }));

@@ -85,10 +85,10 @@ namespace GalleTor.Application.Services
                 while (destinoArquivo.EndsWith("/") || destinoArquivo.EndsWith("\\"))
                     destinoArquivo = destinoArquivo.Substring(0, destinoArquivo.Length - 1);
 
-                // The stamp uses 12-hour "hh" and "sss", so the name carries no AM/PM, and two
-                // calls in the same second with the same system and template get the same name,
-                // which File.Create then overwrites.
-                var nomeArquivo = $"{DateTime.Now:ddMMyyyy_hhmmsss}_Planilha_Sistema{nomeSistema}_Template{nomeTemplate}.xlsx";
+                // The stamp uses the 24-hour "HH", so two calls get the same name only in the
+                // same second with the same system and template, which File.Create then
+                // overwrites.
+                var nomeArquivo = $"{DateTime.Now:ddMMyyyy_HHmmsss}_Planilha_Sistema{nomeSistema}_Template{nomeTemplate}.xlsx";
 
                 var pathArquivo = $"{destinoArquivo}\\{nomeArquivo}";
 
@@ -170,14 +170,12 @@ namespace GalleTor.Application.Services
                 var colsNumber = dados.Columns.Count;
                 int startRow = BuscarIndexInicialLinha(planilha);
 
-                // The range always starts at row 2, whatever startRow is, so the row found above
-                // does not decide where data goes.
-                planilha.Cells[2, 1, dados.Rows.Count,
+                // The range starts at the first free row found above, below any rows already
+                // filled.
+                planilha.Cells[startRow, 1, startRow + dados.Rows.Count - 1,
                     colsNumber].LoadFromDataTable(dados, false);
 
-                // The loop stops before the last column, so that column never gets date
-                // formatting.
-                for (int i = 1; i < colsNumber; i++)
+                for (int i = 1; i <= colsNumber; i++)
                 {
                     if (planilha.Cells[1, i].Value != null)
                     {

@@ -98,7 +98,7 @@ namespace GalleTor.Application.Services
                         while (planilhasNecessarias > planilhas.Count())
                         {
                             var arquivoDestino = CriarArquivoDestino(_parametros.SistemaEnum.ToString(), _parametros.TemplateEnum.ToString(), ModuloEnum.Pessoas.ToString(), _pastaDestino, particao++.ToString());
-                            await AbrirArquivoTemplate(arquivoDestino, ModuloEnum.Pessoas);
+                            (await AbrirArquivoTemplate(arquivoDestino, ModuloEnum.Pessoas)).Dispose();
                             planilhas.Add(arquivoDestino);
                         }
 
@@ -177,7 +177,7 @@ namespace GalleTor.Application.Services
                         while (planilhasNecessarias > planilhas.Count())
                         {
                             arquivoDestino = CriarArquivoDestino(_parametros.SistemaEnum.ToString(), _parametros.TemplateEnum.ToString(), ModuloEnum.ContasReceber.ToString(), _pastaDestino, particao++.ToString());
-                            await AbrirArquivoTemplate(arquivoDestino, ModuloEnum.ContasReceber);
+                            (await AbrirArquivoTemplate(arquivoDestino, ModuloEnum.ContasReceber)).Dispose();
                             planilhas.Add(arquivoDestino);
                         }
 
@@ -235,9 +235,9 @@ namespace GalleTor.Application.Services
                     // list is merged into one workbook with no partition suffix.
                     var dadosConverter = EuGestorService.FormataDadosContratos(dadosServicos, dadosContratos, _parametros);
                     var arquivoDestino = CriarArquivoDestino(_parametros.SistemaEnum.ToString(), _parametros.TemplateEnum.ToString(), ModuloEnum.Contratos.ToString(), _pastaDestino);
-                    // The template is written to the target path here. The return value is ignored
-                    // because the file is reopened from disk in the next step.
-                    await AbrirArquivoTemplate(arquivoDestino, ModuloEnum.Contratos);
+                    // The template is written to the target path here. The package returned is
+                    // disposed at once, because the file is reopened from disk in the next step.
+                    (await AbrirArquivoTemplate(arquivoDestino, ModuloEnum.Contratos)).Dispose();
 
                     using (var excelTemplate = new ExcelPackage(new FileInfo(arquivoDestino)))
                     {
@@ -286,7 +286,7 @@ namespace GalleTor.Application.Services
                     {
                         dadosContatos = dadosEnderecos.AsEnumerable().Take(pagina).CopyToDataTable();
                         string arquivoDestino = CriarArquivoDestino(_parametros.SistemaEnum.ToString(), _parametros.TemplateEnum.ToString(), modulo.ToString(), _pastaDestino, contagem++.ToString());
-                        var excelTemplate = await AbrirArquivoTemplate(arquivoDestino, modulo);
+                        using var excelTemplate = await AbrirArquivoTemplate(arquivoDestino, modulo);
                         // Falls back to the first sheet when the template has no sheet with the
                         // expected name.
                         var worksheet = excelTemplate.Workbook.Worksheets[nomePlanilha] ?? excelTemplate.Workbook.Worksheets.FirstOrDefault();
@@ -551,10 +551,10 @@ namespace GalleTor.Application.Services
             while (destinoArquivo.EndsWith("/") || destinoArquivo.EndsWith("\\"))
                 destinoArquivo = destinoArquivo.Substring(0, destinoArquivo.Length - 1);
 
-            // The name begins with the current date and time. Files from one run carry nearly
-            // identical prefixes and are told apart by module and partition.
-            var nomeArquivo = string.IsNullOrEmpty(particao) ? $"{DateTime.Now:ddMMyyyy_hhmmsss}_Planilha_Sistema{nomeSistema}_Template{nomeTemplate}_{modulo}.xlsx"
-                 : $"{DateTime.Now:ddMMyyyy_hhmmsss}_Planilha_Sistema{nomeSistema}_Template{nomeTemplate}_{modulo}_{particao}.xlsx";
+            // The name begins with the current date and 24-hour time. Files from one run carry
+            // nearly identical prefixes and are told apart by module and partition.
+            var nomeArquivo = string.IsNullOrEmpty(particao) ? $"{DateTime.Now:ddMMyyyy_HHmmsss}_Planilha_Sistema{nomeSistema}_Template{nomeTemplate}_{modulo}.xlsx"
+                 : $"{DateTime.Now:ddMMyyyy_HHmmsss}_Planilha_Sistema{nomeSistema}_Template{nomeTemplate}_{modulo}_{particao}.xlsx";
 
             var pathFile = $"{destinoArquivo}\\{nomeArquivo}";
 

@@ -73,7 +73,7 @@ namespace GalleTor.Application.Services
             try
             {
                 string arquivoDestino = this.CriarArquivo(this._parametros.SistemaEnum.ToString(), this._parametros.TemplateEnum.ToString(), this._pastaDestino);
-                ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
+                using ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
                 // OrderByDescending on a bool sorts true before false, and the sort is stable, so
                 // Cliente moves to the front and the other modules keep their chosen order.
                 this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();

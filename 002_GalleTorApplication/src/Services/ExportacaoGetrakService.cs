@@ -56,15 +56,13 @@ namespace GalleTor.Application.Services
                 case ModuloEnum.Pessoas:
                     List<Cliente> clientes = this._service.BuscaClientesGetrak();
                     this._clientesBase = this._service.ClienteParaClienteBase(clientes);
-                    // Sub-clients take the highest legacy customer code as a base. This throws if
-                    // there are no customers (Max on an empty list) or if a code is not an
-                    // integer, and it assumes every code parses with int.Parse.
-                    this._clientesBase.AddRange(this._service.SubClienteParaClienteBase(this._service.BuscaSubClientesGetrak(), this._clientesBase.Max(x => int.Parse(x.COD_PESSOA_LEGADO))));
+                    // Sub-clients take the highest legacy customer code as a base: 0 when there are
+                    // no customers, and a code that is not an integer counts as 0.
+                    this._clientesBase.AddRange(this._service.SubClienteParaClienteBase(this._service.BuscaSubClientesGetrak(), this._clientesBase.Select(x => int.TryParse(x.COD_PESSOA_LEGADO, out var codigo) ? codigo : 0).DefaultIfEmpty().Max()));
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<ClienteBase>(this._clientesBase));
                 case ModuloEnum.Rastreadores:
-                    // Rastreadores runs before Veiculos in the default order, so it reads the
-                    // vehicle and link fields while they are still empty. Only the Cliente module
-                    // is moved to the front by Execute.
+                    // Execute runs Veiculos before Rastreadores, so the vehicle and link fields are
+                    // filled when Veiculos is selected.
                     this._rastreadores = this._service.BuscaRastreadoresGetrak();
                     // Trackers are mapped against the customer and vehicle lists stored by earlier
                     // modules in this run.
@@ -79,8 +77,9 @@ namespace GalleTor.Application.Services
                     this._veiculosBase.AddRange(this._service.VeiculoParaVeiculoBase(this._service.BuscaVeiculosDesativados(), this._veiculosCliente, this._veiculosSubCliente, this._clientesBase));
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<VeiculoBase>(this._veiculosBase));
                 case ModuloEnum.Chips:
-                    // Chips come from the stored tracker list. If Rastreadores has not run earlier
-                    // in this run, the list is empty and the sheet gets no rows.
+                    // Chips come from the stored tracker list, read here when Rastreadores did not
+                    // fill it.
+                    if (this._rastreadores.Count == 0) this._rastreadores = this._service.BuscaRastreadoresGetrak();
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<ChipBase>(this._service.ChipParaChipBase(this._rastreadores, this._veiculosCliente, this._veiculosSubCliente)));
                 default:
                     throw new Exception("O módulo inválido, entre em contato com administrador do sistema") { Source = "ObterQueryModulo" };
@@ -91,10 +90,11 @@ namespace GalleTor.Application.Services
             try
             {
                 string arquivoDestino = this.CriarArquivo(this._parametros.SistemaEnum.ToString(), this._parametros.TemplateEnum.ToString(), this._pastaDestino);
-                ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
+                using ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
                 // Cliente must run first, because _clientesBase feeds the vehicle and tracker
-                // conversions. The other modules keep the order the user selected.
-                this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();
+                // conversions; then Veiculos, whose links the trackers read, and Rastreadores, whose
+                // list the chips read. The sort is stable.
+                this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ThenByDescending(modulo => modulo.Equals(ModuloEnum.Veiculos)).ThenByDescending(modulo => modulo.Equals(ModuloEnum.Rastreadores)).ToList();
                 foreach (ModuloEnum modulo in this._parametros.ModulosSelecionados)
                 {
                     this._progressReport.LblStatusGeralProgress.Report(modulo.ToString().ToUpper());

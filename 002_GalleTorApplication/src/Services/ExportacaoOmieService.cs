@@ -38,7 +38,7 @@ namespace GalleTor.Application.Services
             try
             {
                 string arquivoDestino = this.CriarArquivo(this._parametros.SistemaEnum.ToString(), this._parametros.TemplateEnum.ToString(), this._pastaDestino);
-                ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
+                using ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
                 // A stable sort puts Cliente first and keeps the relative order of the remaining
                 // modules.
                 this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();

@@ -39,8 +39,8 @@ namespace GalleTor.Application.Services
             this._unificarCadastros = unificarCadastros;
         }
         /// <summary>
-        /// This constructor sets neither _repositorio nor _unificarCadastros. Execute would then
-        /// pass false and call BuscarModulo on a null repository.
+        /// This constructor sets neither _repositorio nor _unificarCadastros: the modules are read
+        /// from the lists of modulosBase.
         /// </summary>
         public ExportacaoService(string pastaDestino, ParametrosExportacao parametros, ProgressReport progressReport, ModulosBase modulosBase)
         {
@@ -54,7 +54,7 @@ namespace GalleTor.Application.Services
             try
             {
                 string arquivoDestino = this.CriarArquivo(this._parametros.SistemaEnum.ToString(), this._parametros.TemplateEnum.ToString(), this._pastaDestino);
-                ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
+                using ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
                 // The true key sorts first and the sort is stable, so Cliente leads and the user's
                 // order holds for the rest.
                 this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();
@@ -85,6 +85,9 @@ namespace GalleTor.Application.Services
         /// </summary>
         public async Task<DataTable> BuscarDados(ModuloEnum modulo, bool unificarDados)
         {
+            if (this._modulosBase != null)
+                return Funcoes.ConverteParaTabela((dynamic)this._parametros.ObterObjetoModuloBase(modulo, this._modulosBase));
+
             if (!unificarDados)
             {
                 string queryNormal = this._parametros.ObterQueryModulo(modulo);

@@ -20,11 +20,11 @@ namespace GalleTor.Infra.Common
     {
         /// <summary>
         /// Open is synchronous, and a failed connection surfaces as an exception from Open rather
-        /// than as a false result.
+        /// than as a false result. The test connection is disposed before returning.
         /// </summary>
         public async Task<bool> TentativaConexao(DriverConexaoEnum tipoConexao, string servidor, string @base, string usuario, string senha)
         {
-            var conexao = await CriarConexao(tipoConexao, servidor, @base, usuario, senha);
+            using var conexao = await CriarConexao(tipoConexao, servidor, @base, usuario, senha);
             conexao.Open();
 
             return conexao.State == ConnectionState.Open;
@@ -155,15 +155,14 @@ namespace GalleTor.Infra.Common
                     strConexao = oracleConnection.ToString();
                     break;
 
-                // ACE 12.0 with the Excel 12.0 properties. @base is sent as FileName alongside
-                // DataSource.
+                // ACE 12.0 with the Excel 12.0 properties. The workbook @base, in the folder
+                // servidor, is the DataSource.
                 case DriverConexaoEnum.Excel:
                     var excelConnection = new OleDbConnectionStringBuilder
                     {
                         Provider = "Microsoft.ACE.OLEDB.12.0",
                         ["Extended Properties"] = "Excel 12.0",
-                        DataSource = servidor,
-                        FileName = @base //Certificar que este campo está com a formatação correta (Nome.extensão)
+                        DataSource = System.IO.Path.Combine(servidor, @base) //Certificar que este campo está com a formatação correta (Nome.extensão)
                     };
 
                     strConexao = excelConnection.ToString();

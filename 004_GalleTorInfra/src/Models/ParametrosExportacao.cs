@@ -38,6 +38,7 @@ namespace GalleTor.Infra.Models
         {
             TemplateEnum = templateEnum;
             SistemaEnum = sistema;
+            _filtrosEG = filtros;
             if (!Funcoes.IsAPI(SistemaEnum))
             {
                 Queries = CriarTemplate();

@@ -25,10 +25,11 @@ namespace GalleTor.Infra.Queries
 
         public string QueryPessoasTemplate()
         {
-            // The legacy code is built as '1000' + PessoaEmpresa Id + Contrato Id when the company
-            // has a contract, otherwise as PessoaEmpresa Id + ContratoFatura Id (or 0). For
-            // example, company 25 with contract 7 gives "1000257", and company 25 with no contract
-            // gives "250". Every module that emits COD_PESSOA_LEGADO repeats this CTE, so the
+            // The legacy code is built as '1000' + PessoaEmpresa Id + Contrato Id (ten digits)
+            // when the company has a contract, otherwise as PessoaEmpresa Id + ContratoFatura Id
+            // (or 0). For example, company 25 with contract 7 gives "1000250000000007", and
+            // company 25 with no contract gives "250"; a contract's rows take that contract's
+            // code. Every module that emits COD_PESSOA_LEGADO repeats this CTE, so the
             // formula must change in all of them together or the migrated records stop matching
             // their person. Base and Base2 are joined with UNION ALL, so both must keep the same
             // column count, order and compatible types. This query is a plain verbatim string, so
@@ -38,8 +39,9 @@ namespace GalleTor.Infra.Queries
             CodigoPessoaLegado AS (
                 SELECT DISTINCT
                     PE.Id AS PessoaEmpresaId,
+                    C.ID  AS ContratoId,
                     CASE 
-                        WHEN C.ID IS NOT NULL THEN CONCAT('1000', PE.Id, C.ID)
+                        WHEN C.ID IS NOT NULL THEN CONCAT('1000', PE.Id, RIGHT(CONCAT('0000000000', C.ID), 10))
                         ELSE CONCAT(PE.Id, COALESCE(CF.ID, 0))
                     END AS CodigoLegado
                 FROM PessoaEmpresa PE
@@ -98,14 +100,14 @@ namespace GalleTor.Infra.Queries
                     RTRIM(LTRIM(EstNota.Uf))           AS UF_ENDERECO_NOTA,
                     RTRIM(LTRIM(EDNota.Cep))           AS CEP_ENDERECO_NOTA,
                     RTRIM(LTRIM(EDNota.Complemento))   AS REFERENCIA_END_NOTA,
-                    (SELECT TOP (1) RTRIM(LTRIM(Telefone)) FROM Contato WHERE PessoaId = PE.Id AND IsAtivo = 1) AS FONE_1,
+                    (SELECT TOP (1) RTRIM(LTRIM(Telefone)) FROM Contato WHERE PessoaId = P.Id AND IsAtivo = 1) AS FONE_1,
                     NULL AS FONE_2,
                     NULL AS CELULAR,
                     NULL AS FAX,
-                    (SELECT TOP (1) RTRIM(LTRIM(Telefone)) FROM Contato WHERE PessoaId = PE.Id AND IsAtivo = 1 AND IsFinanceiro = 1) AS FONE_COBRANCA,
-                    (SELECT TOP (1) RTRIM(LTRIM(Email))    FROM Contato WHERE PessoaID = PE.ID AND IsAtivo = 1 AND LEN(RTRIM(LTRIM(Email))) > 0) AS EMAIL,
-                    (SELECT TOP (1) RTRIM(LTRIM(Email))    FROM Contato WHERE PessoaID = PE.ID AND IsAtivo = 1 AND IsFaturamento = 1) AS EMAIL_NOTA_FISCAL,
-                    (SELECT TOP (1) RTRIM(LTRIM(Email))    FROM Contato WHERE PessoaId = PE.Id AND IsAtivo = 1 AND IsFinanceiro = 1) AS EMAIL_COBRANCA,
+                    (SELECT TOP (1) RTRIM(LTRIM(Telefone)) FROM Contato WHERE PessoaId = P.Id AND IsAtivo = 1 AND IsFinanceiro = 1) AS FONE_COBRANCA,
+                    (SELECT TOP (1) RTRIM(LTRIM(Email))    FROM Contato WHERE PessoaID = P.ID AND IsAtivo = 1 AND LEN(RTRIM(LTRIM(Email))) > 0) AS EMAIL,
+                    (SELECT TOP (1) RTRIM(LTRIM(Email))    FROM Contato WHERE PessoaID = P.ID AND IsAtivo = 1 AND IsFaturamento = 1) AS EMAIL_NOTA_FISCAL,
+                    (SELECT TOP (1) RTRIM(LTRIM(Email))    FROM Contato WHERE PessoaId = P.Id AND IsAtivo = 1 AND IsFinanceiro = 1) AS EMAIL_COBRANCA,
                     NULL ATIVIADE,
                     P.DataRegistro AS DATA_CADASTRO,
                     NULL AS COD_EMPRESA_FATURAMENTO_LOTE,
@@ -148,7 +150,7 @@ namespace GalleTor.Infra.Queries
                 LEFT JOIN ContratoFaturaTributacao CFT      ON CF.ID = CFT.ContratoFaturaID
                 LEFT JOIN PessoaEmpresa PE                  ON C.PessoaEmpresaId = PE.ID
                 LEFT JOIN Pessoa P                          ON PE.PessoaID = P.ID
-                LEFT JOIN CodigoPessoaLegado CPL            ON CPL.PessoaEmpresaId = PE.ID
+                LEFT JOIN CodigoPessoaLegado CPL            ON CPL.PessoaEmpresaId = PE.ID AND CPL.ContratoId = C.ID
                 LEFT JOIN Endereco EDPrinc                  ON CF.EnderecoIdPrestacao  = EDPrinc.ID
                 LEFT JOIN Endereco EDNota                   ON CF.EnderecoIdNotaFiscal = EDNota.ID
                 LEFT JOIN Endereco EDCobra                  ON CF.EnderecoIdCobranca   = EDCobra.ID
@@ -240,9 +242,9 @@ namespace GalleTor.Infra.Queries
                 LEFT JOIN CodigoPessoaLegado CPL ON CPL.PessoaEmpresaId = PE.ID
                 WHERE 
                     (
-                        (SELECT COUNT(1) FROM ContratoFatura WHERE ContratoID = (SELECT TOP 1 Id FROM Contrato WHERE PessoaEmpresaID = P.ID)) = 0
+                        (SELECT COUNT(1) FROM ContratoFatura WHERE ContratoID = (SELECT TOP 1 Id FROM Contrato WHERE PessoaEmpresaID = PE.ID)) = 0
                         OR
-                        (SELECT COUNT(1) FROM Contrato WHERE PessoaEmpresaID = P.ID) = 0
+                        (SELECT COUNT(1) FROM Contrato WHERE PessoaEmpresaID = PE.ID) = 0
                     )
             )
             SELECT * FROM Base
@@ -269,8 +271,9 @@ namespace GalleTor.Infra.Queries
                 CodigoPessoaLegado AS (
                     SELECT DISTINCT
                         PE.Id AS PessoaEmpresaId,
+                        C.ID  AS ContratoId,
                         CASE 
-                            WHEN C.ID IS NOT NULL THEN CONCAT('1000', PE.Id, C.ID)
+                            WHEN C.ID IS NOT NULL THEN CONCAT('1000', PE.Id, RIGHT(CONCAT('0000000000', C.ID), 10))
                             ELSE CONCAT(PE.Id, COALESCE(CF.ID, 0))
                         END AS CodigoLegado
                     FROM PessoaEmpresa PE
@@ -278,7 +281,7 @@ namespace GalleTor.Infra.Queries
                     LEFT JOIN ContratoFatura CF ON C.Id  = CF.ContratoId
                 )
 
-                SELECT {(_top > 0 ? $"TOP {_top}" : string.Empty)} DISTINCT
+                SELECT DISTINCT {(_top > 0 ? $"TOP {_top}" : string.Empty)}
                     CPL.CodigoLegado AS COD_PESSOA_LEGADO,
                     S.Descricao      AS DESCRICAO,            -- * Obrigatório
                     CFS.ValorUnitario AS VALOR_MENSAL,        -- * Obrigatório
@@ -298,7 +301,7 @@ namespace GalleTor.Infra.Queries
                 /* Join Cadastro Pessoa */
                 LEFT JOIN PessoaEmpresa             PE  ON C.PessoaEmpresaId = PE.ID
                 LEFT JOIN Pessoa                    P   ON PE.PessoaID = P.ID
-                LEFT JOIN CodigoPessoaLegado        CPL ON CPL.PessoaEmpresaId = PE.ID
+                LEFT JOIN CodigoPessoaLegado        CPL ON CPL.PessoaEmpresaId = PE.ID AND CPL.ContratoId = C.ID
                 /* Join Endereços */
                 LEFT JOIN Endereco                  EDPrinc ON Servicos.EnderecoIdPrestacao = EDPrinc.ID
                 LEFT JOIN Endereco                  EDNota  ON Servicos.EnderecoIdNotaFiscal = EDNota.ID
@@ -392,8 +395,8 @@ namespace GalleTor.Infra.Queries
             // them per product, date and reason. For example, 5 entered and 2 removed give 3.
             // HAVING > 0 keeps only equipment still installed. Movements already charged
             // (IsCobrado = 1) are left out of both sides. This query's customer code is '1000' +
-            // PessoaEmpresaId + ContratoFaturaId, built from the invoice contract id and not from
-            // the Contrato id used by CodigoPessoaLegado elsewhere.
+            // PessoaEmpresaId + Contrato id, as CodigoPessoaLegado builds it elsewhere, once per
+            // invoice contract.
             return $@"
                 With   
                 ProdutosLocados As (
@@ -440,11 +443,11 @@ namespace GalleTor.Infra.Queries
 			            MotivoNaoCobrarId
                 ), 
                     CodCliente AS (
-                        SELECT
+                        SELECT DISTINCT
                             CFM.ContratoFaturaId AS IdContrato,
                             CASE 
                                 WHEN C.Id IS NOT NULL 
-                                    THEN CONCAT('1000', C.PessoaEmpresaId, CFM.ContratoFaturaId)
+                                    THEN CONCAT('1000', C.PessoaEmpresaId, RIGHT(CONCAT('0000000000', C.Id), 10))
                                 ELSE CONCAT(C.PessoaEmpresaId, CFM.ContratoFaturaId)
                             END AS IdCodCliente
                         FROM ContratoFaturaMovProduto AS CFM
@@ -489,7 +492,8 @@ namespace GalleTor.Infra.Queries
             // (MovimentoFinanceiroOrigemId NULL or 0) are summed into VALOR_PAGO, and an item with
             // no movement reports 0. An item with several payment movements yields one row per
             // movement. The YEAR filter on the item also discards headers that have no surviving
-            // item, because YEAR(NULL) is not >= 1900. With the default CONCAT_NULL_YIELDS_NULL
+            // item, because YEAR(NULL) is not >= 1900. The person code is that of the company's
+            // first contract. With the default CONCAT_NULL_YIELDS_NULL
             // setting, OBSERVACOES is NULL whenever either Descricao or Observacao is NULL.
             return $@"
         WITH
@@ -519,11 +523,11 @@ namespace GalleTor.Infra.Queries
             SELECT DISTINCT
                 PE.Id AS PessoaEmpresaId,
                 CASE 
-                    WHEN C.ID IS NOT NULL THEN CONCAT('1000', PE.Id, C.ID)
+                    WHEN C.ID IS NOT NULL THEN CONCAT('1000', PE.Id, RIGHT(CONCAT('0000000000', C.ID), 10))
                     ELSE CONCAT(PE.Id, COALESCE(CF.ID, 0))
                 END AS CodigoLegado
             FROM PessoaEmpresa PE
-            LEFT JOIN Contrato C        ON PE.Id = C.PessoaEmpresaId
+            LEFT JOIN Contrato C        ON PE.Id = C.PessoaEmpresaId AND C.Id = (SELECT MIN(Id) FROM Contrato WHERE PessoaEmpresaId = PE.Id)
             LEFT JOIN ContratoFatura CF ON C.Id  = CF.ContratoId
         )
 
@@ -588,11 +592,11 @@ namespace GalleTor.Infra.Queries
                 SELECT DISTINCT
                     PE.Id AS PessoaEmpresaId,
                     CASE 
-                        WHEN C.ID IS NOT NULL THEN CONCAT('1000', PE.Id, C.ID)
+                        WHEN C.ID IS NOT NULL THEN CONCAT('1000', PE.Id, RIGHT(CONCAT('0000000000', C.ID), 10))
                         ELSE CONCAT(PE.Id, COALESCE(CF.ID, 0))
                     END AS CodigoLegado
                 FROM PessoaEmpresa PE
-                LEFT JOIN Contrato C        ON PE.Id = C.PessoaEmpresaId
+                LEFT JOIN Contrato C        ON PE.Id = C.PessoaEmpresaId AND C.Id = (SELECT MIN(Id) FROM Contrato WHERE PessoaEmpresaId = PE.Id)
                 LEFT JOIN ContratoFatura CF ON C.Id  = CF.ContratoId
             )
             SELECT {(_top > 0 ? $"TOP {_top}" : string.Empty)}
@@ -642,8 +646,8 @@ namespace GalleTor.Infra.Queries
                 Select {(_top > 0 ? $"Top {_top}" : string.Empty)}
 	                CHIPs.ID AS COD_CHIP_LEGADO,
 	                Null AS DDI,
-	                Substring(NumeroTelefone, CHARINDEX(NumeroTelefone,'('), 2) AS DDD,
-	                Rtrim(Ltrim(Substring(NumeroTelefone, CHARINDEX(NumeroTelefone, ')'), (Len(NumeroTelefone) - CHARINDEX(NumeroTelefone, ')'))))) AS LINHA,
+	                Substring(NumeroTelefone, CHARINDEX('(', NumeroTelefone) + 1, 2) AS DDD,
+	                Rtrim(Ltrim(Substring(NumeroTelefone, CHARINDEX(')', NumeroTelefone) + 1, (Len(NumeroTelefone) - CHARINDEX(')', NumeroTelefone))))) AS LINHA,
 	                OT.Descricao OPERADORA,
 	                Null AS Serial,
 	                P.DataRegistro AS DATA_CADASTRO,
@@ -800,11 +804,11 @@ namespace GalleTor.Infra.Queries
                          WHERE ContratoID =
                              (SELECT TOP 1 Id
                               FROM Contrato
-                              WHERE PessoaEmpresaID = P.ID)) = 0
+                              WHERE PessoaEmpresaID = (SELECT Top 1 PE.Id FROM PessoaEmpresa PE WHERE PE.PessoaId = P.ID))) = 0
                       OR
                         (SELECT Count(1)
                          FROM Contrato
-                         WHERE PessoaEmpresaID = P.ID) = 0)),
+                         WHERE PessoaEmpresaID = (SELECT Top 1 PE.Id FROM PessoaEmpresa PE WHERE PE.PessoaId = P.ID)) = 0)),
             filtropessoas AS (
             SELECT * FROM PessoasBase UNION ALL SELECT * FROM PessoasBase2
             WHERE COD_PESSOA_LEGADO NOT IN (SELECT COD_PESSOA_LEGADO FROM PessoasBase)),
@@ -895,11 +899,11 @@ namespace GalleTor.Infra.Queries
                              WHERE ContratoID =
                                  (SELECT TOP 1 Id
                                   FROM Contrato
-                                  WHERE PessoaEmpresaID = P.ID)) = 0
+                                  WHERE PessoaEmpresaID = (SELECT Top 1 PE.Id FROM PessoaEmpresa PE WHERE PE.PessoaId = P.ID))) = 0
                           OR
                             (SELECT Count(1)
                              FROM Contrato
-                             WHERE PessoaEmpresaID = P.ID) = 0)),
+                             WHERE PessoaEmpresaID = (SELECT Top 1 PE.Id FROM PessoaEmpresa PE WHERE PE.PessoaId = P.ID)) = 0)),
                 filtropessoas AS (
                 SELECT * FROM PessoasBase UNION ALL SELECT * FROM PessoasBase2
                 WHERE COD_PESSOA_LEGADO NOT IN (SELECT COD_PESSOA_LEGADO FROM PessoasBase)),
@@ -988,11 +992,11 @@ namespace GalleTor.Infra.Queries
                              WHERE ContratoID =
                                  (SELECT TOP 1 Id
                                   FROM Contrato
-                                  WHERE PessoaEmpresaID = P.ID)) = 0
+                                  WHERE PessoaEmpresaID = (SELECT Top 1 PE.Id FROM PessoaEmpresa PE WHERE PE.PessoaId = P.ID))) = 0
                           OR
                             (SELECT Count(1)
                              FROM Contrato
-                             WHERE PessoaEmpresaID = P.ID) = 0)),
+                             WHERE PessoaEmpresaID = (SELECT Top 1 PE.Id FROM PessoaEmpresa PE WHERE PE.PessoaId = P.ID)) = 0)),
                 filtropessoas AS (
                 SELECT * FROM PessoasBase UNION ALL SELECT * FROM PessoasBase2
                 WHERE COD_PESSOA_LEGADO NOT IN (SELECT COD_PESSOA_LEGADO FROM PessoasBase)),
@@ -1141,7 +1145,7 @@ namespace GalleTor.Infra.Queries
         
              (SELECT TOP (1) Rtrim(Ltrim(Telefone))
               FROM Contato
-              WHERE PessoaId = PE.Id
+              WHERE PessoaId = P.Id
                 AND IsAtivo = 1) AS FONE_1,
                            NULL AS FONE_2,
                            NULL AS CELULAR,
@@ -1149,25 +1153,25 @@ namespace GalleTor.Infra.Queries
         
              (SELECT TOP (1) Rtrim(Ltrim(Telefone))
               FROM Contato
-              WHERE PessoaId = PE.Id
+              WHERE PessoaId = P.Id
                 AND IsAtivo = 1
                 AND IsFinanceiro = 1) AS FONE_COBRANCA,
         
              (SELECT TOP (1) Rtrim(Ltrim(Email))
               FROM Contato
-              WHERE PessoaID = PE.ID
+              WHERE PessoaID = P.ID
                 AND IsAtivo = 1
                 AND Len(Rtrim(Ltrim(Email))) > 0) AS EMAIL,
         
              (SELECT TOP (1) Rtrim(Ltrim(Email))
               FROM Contato
-              WHERE PessoaID = PE.ID
+              WHERE PessoaID = P.ID
                 AND IsAtivo = 1
                 AND IsFaturamento = 1) AS EMAIL_NOTA_FISCAL,
         
              (SELECT TOP (1) Rtrim(Ltrim(Email))
               FROM Contato
-              WHERE PessoaId = PE.Id
+              WHERE PessoaId = P.Id
                 AND IsAtivo = 1
                 AND IsFinanceiro = 1) AS EMAIL_COBRANCA,
                            NULL ATIVIADE,
@@ -1263,15 +1267,15 @@ namespace GalleTor.Infra.Queries
                                      NULL AS TIPO_INDICE_REAJUSTE
            FROM ContratoFatura CF /*Join Dados Contrato*/
            LEFT JOIN Contrato C ON CF.ContratoID = C.ID
-           LEFT JOIN ContratoFaturaServico CFS ON CF.Id = CFS.ContratoFaturaID
+           LEFT JOIN ContratoFaturaServico CFS ON CF.Id = CFS.ContratoFaturaID AND DataCancelamento = '1900-01-01 00:00:00.000'
            LEFT JOIN ContratoCancelamentoServico CCS ON CFS.ID = CCS.ContratoFaturaServicoID
            LEFT JOIN ContratoCancelamento CC ON CCS.ContratoCancelamentoID = CC.ID
            LEFT JOIN ContratoFaturaTributacao CFT ON CF.ID = CFT.ContratoFaturaID /*Join Cadastro Pessoa*/
            LEFT JOIN PessoaEmpresa PE ON C.PessoaEmpresaId = PE.ID
            LEFT JOIN Pessoa P ON PE.PessoaID = P.ID
-           LEFT JOIN Observacoes obs ON PE.PessoaId = obs.PessoaEmpresaId
-           LEFT JOIN UnificaDataVidenciaInicioContrato UDVIC ON PE.PessoaId = UDVIC.PessoaEmpresaId
-           LEFT JOIN UnificaModalidadeContrato UMC ON PE.PessoaId = UMC.PessoaEmpresaId 
+           LEFT JOIN Observacoes obs ON PE.Id = obs.PessoaEmpresaId
+           LEFT JOIN UnificaDataVidenciaInicioContrato UDVIC ON PE.Id = UDVIC.PessoaEmpresaId
+           LEFT JOIN UnificaModalidadeContrato UMC ON PE.Id = UMC.PessoaEmpresaId 
            
            -- Joins para Endereço Principal (Monitoramento)
            LEFT JOIN EnderecoPrincipal EP ON P.Id = EP.PessoaId

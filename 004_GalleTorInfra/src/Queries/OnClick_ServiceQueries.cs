@@ -33,11 +33,9 @@ namespace GalleTor.Infra.Queries
 
         public string QueryContasReceberTemplate()
         {
-            // The inner join drops receivables whose customer has no MENSALIDADE row, and a
-            // customer with several MENSALIDADE rows repeats each receivable once per row;
-            // DISTINCT collapses those repeats only when the Serie values match, so a customer
-            // with charges under two series yields each receivable twice. DTVENCTO fills both the
-            // due date and the original due date.
+            // Each receivable appears once, with the lowest Serie of its customer's MENSALIDADE
+            // rows, or none when the customer has no MENSALIDADE row. DTVENCTO fills both the due
+            // date and the original due date.
             return @"Select DISTINCT
 						ICR.NRDOCUMENTO COD_DUPLICATA_LEGADO, 
 						ICR.CLIENTE COD_PESSOA, 
@@ -62,7 +60,7 @@ namespace GalleTor.Infra.Queries
 						NULL COD_BARRAS
 					From
 						ICR
-                        INNER JOIN MENSALIDADE m ON m.CLIENTE = ICR.CLIENTE 
+                        LEFT JOIN (SELECT CLIENTE, MIN(SERIE) Serie FROM MENSALIDADE GROUP BY CLIENTE) m ON m.CLIENTE = ICR.CLIENTE 
 				   ORDER BY ICR.cliente,
 						    ICR.NRDOCUMENTO";
         }
@@ -101,7 +99,7 @@ namespace GalleTor.Infra.Queries
 
         public string QueryPessoasTemplate()
         {
-            // Unlike the receivables query, this one uses left joins, so every CLIFOR row appears
+            // Like the receivables query, this one uses left joins, so every CLIFOR row appears
             // even with no MENSALIDADE or SERVICOS match; a customer with several MENSALIDADE rows
             // appears once per row, so COD_PESSOA_LEGADO can repeat. Unmatched customers get a
             // null series, a due day of 0 and DEDUZ_ISS of 'NAO'. The state registration goes to

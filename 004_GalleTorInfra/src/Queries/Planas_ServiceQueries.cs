@@ -124,7 +124,7 @@ namespace GalleTor.Infra.Queries
 						NULL as UF_ISS,
 						NULL as MUNICIPIO_PRESTACAO,
 						NULL as UF_PRESTACAO,
-                        (OBS || OBS2 || OBSERVACAO) OBSERVACOES,
+                        (COALESCE(OBS, '') || COALESCE(OBS2, '') || COALESCE(OBSERVACAO, '')) OBSERVACOES,
                         NULL CLIENTE_MESTRE,
                         NULL MES_REAJUSTE,
                         NULL TIPO_INDICE_REAJUSTE

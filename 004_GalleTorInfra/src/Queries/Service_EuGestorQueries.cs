@@ -131,7 +131,7 @@ namespace GalleTor.Infra.Queries
 	                Case When C.Tipo In ('Z') Then 'Sim' Else 'Não' End As Técnico,
 	                Case When C.Tipo In ('V') Then 'Sim' Else 'Não' End As Vendedor,
 	                Case When C.Tipo In ('T') Then 'Sim' Else 'Não' End As Transportador,
-	                IsNull(Substring(Lower(C.Email), 0, Case When CHARINDEX(C.Email, ';') > 0 Then CHARINDEX(C.Email, ';') Else Len(C.Email) + 1 end), '') As Email,
+	                IsNull(Substring(Lower(C.Email), 0, Case When CHARINDEX(';', C.Email) > 0 Then CHARINDEX(';', C.Email) Else Len(C.Email) + 1 end), '') As Email,
 	                IsNull(C.Fone1, '') As Telefone,
 	                'Principal' As DescricaoEndereco,
 	                IsNull(NullIf(C.CEP,''),'00000-000') As CEP,
@@ -394,8 +394,8 @@ namespace GalleTor.Infra.Queries
 						SC.Descrição As Categoria,
 						CASE 
 							WHEN (CP.Debito >= 0 and CP.Saldo <= 0)
-							THEN CONCAT('Duplicata gerada e baixada no Service | Valor Quitado: R$ ' + CAST(CP.Debito As VARCHAR) + ' | ', CAST(CP.Observações As VARCHAR), CAST(CP.Observações2 As VARCHAR))
-							ELSE CONCAT('Valor Original: R$ ' + CAST(CP.ValorDuplicata As VARCHAR) + ' | Valor Quitado: R$ ' + CAST(CP.Debito As VARCHAR) + ' | ', CAST(CP.Observações As VARCHAR), CAST(CP.Observações2 As VARCHAR))
+							THEN CONCAT('Duplicata gerada e baixada no Service | Valor Quitado: R$ ' + CAST(CP.Debito As VARCHAR) + ' | ', CAST(CP.Observações As VARCHAR(MAX)), CAST(CP.Observações2 As VARCHAR(MAX)))
+							ELSE CONCAT('Valor Original: R$ ' + CAST(CP.ValorDuplicata As VARCHAR) + ' | Valor Quitado: R$ ' + CAST(CP.Debito As VARCHAR) + ' | ', CAST(CP.Observações As VARCHAR(MAX)), CAST(CP.Observações2 As VARCHAR(MAX)))
 						End As Observacoes,
 						CASE 
 							WHEN (CP.Debito >= 0 and CP.Saldo <= 0)
@@ -564,11 +564,11 @@ namespace GalleTor.Infra.Queries
 						ELSE ''
 					END As FinalVigencia,
 					dbo.fn_extrairnumero(IsNull(NullIf(C.CEP,''),'00000000')) CEP,
-					IsNull(C.Endereço, 0) As Logradouro,
+					IsNull(C.Endereço, '') As Logradouro,
 					LEFT(dbo.fn_extrairnumero(IsNull(C.NumCasa,'')), 10) As NumEndereco,
-					IsNull(C.Bairro, 0) As Bairro,
-					IsNull(C.Cidade, 0) As Cidade,
-					IsNull(C.Estado, 0) As Estado,
+					IsNull(C.Bairro, '') As Bairro,
+					IsNull(C.Cidade, '') As Cidade,
+					IsNull(C.Estado, '') As Estado,
 					Case 
 						When Len(C.ComplEndereço) > 60 
 						Then Substring(C.ComplEndereço, 0, 60) 

@@ -274,7 +274,7 @@ namespace GalleTor.Infra.Queries
                  EndereçoCobrança ENDERECO_COBRANCA,
                  NumCasaCobrança NUM_CASA_COBRANCA,
                  BairroCobrança BAIRRO_COBRANCA,
-                 Cidade CIDADE_COBRANCA,
+                 CidadeCobrança CIDADE_COBRANCA,
                  EstadoCobrança UF_COBRANCA,
                  CEPCobrança CEP_COBRANCA,
                  ComplementoEndCobrança REFERENCIA_END_COBRANCA,

@@ -43,7 +43,7 @@ namespace GalleTor.Infra.Queries
 						numdocto as NUMERO_DUPLICATA,
 						'' as PARCELA,
 						dataPrevRecto as DATA_VENCIMENTO,
-						dataPrvRecto as VENCIMENTO_ORIGINAL,
+						dataPrevRecto as VENCIMENTO_ORIGINAL,
 						valortotal  as VALOR_DUPLICATA,
 						case
 							when status = 'Liberado' then valortotal

@@ -110,17 +110,18 @@ namespace GalleTor.Infra.Services
             do
             {
                 // A pass only takes items while count is below 200. The per-contract totals plus
-                // count are checked against 199 or 200 before an item is taken.
+                // count are checked against 199 or 200 before an item is taken; the first pass of a
+                // batch takes its head service whatever its contract's total.
                 if (count < 200)
                 {
-                    if (listaConvertida.Servicos.Count > count || listaConvertida.Contratos.Count > count)
+                    if (listaConvertida.Servicos.Count > 0 || listaConvertida.Contratos.Count > 0)
                     {
                         if (listaConvertida.Servicos.Count > 0)
                         {
                             // Only the head of the list is considered. Removing it on success
                             // makes the next item the new head for the following pass.
                             var servico = listaConvertida.Servicos[0];
-                            if (ValidaDadoComLimite(199, listaConvertida.QuantidadeServicosContratos.FirstOrDefault(a => a.Key == servico.NumeroContrato).Value + count))
+                            if (count == 0 || ValidaDadoComLimite(199, listaConvertida.QuantidadeServicosContratos.FirstOrDefault(a => a.Key == servico.NumeroContrato).Value + count))
                             {
                                 servicosLote.Add(servico);
                                 listaConvertida.Servicos.Remove(servico);
@@ -131,11 +132,12 @@ namespace GalleTor.Infra.Services
                         {
                             var contrato = listaConvertida.Contratos[0];
                             // With the Locacao module selected, a contract is taken only if one of
-                            // its services is already in the current servicosLote. That ties each
-                            // contract to a batch that carries its services.
+                            // its services is already in the current servicosLote, or none of them
+                            // is still waiting. That ties each contract to a batch that carries its
+                            // services.
                             if (parametros.ModulosSelecionados.Contains(Domain.Enums.ModuloEnum.Locacao))
                             {
-                                if (ValidaDadoComLimite(199, listaConvertida.QuantidadeContratos.FirstOrDefault(a => a.Key == contrato.NumeroContrato).Value + count) && servicosLote.FirstOrDefault(a => a.NumeroContrato == contrato.NumeroContrato) != null)
+                                if (ValidaDadoComLimite(199, listaConvertida.QuantidadeContratos.FirstOrDefault(a => a.Key == contrato.NumeroContrato).Value + count) && (servicosLote.FirstOrDefault(a => a.NumeroContrato == contrato.NumeroContrato) != null || listaConvertida.Servicos.FirstOrDefault(a => a.NumeroContrato == contrato.NumeroContrato) == null))
                                 {
                                     contratosLote.Add(contrato);
                                     listaConvertida.Contratos.Remove(contrato);
@@ -166,10 +168,10 @@ namespace GalleTor.Infra.Services
                     listaConvertida.Contratos = new List<ContratosEG>();
                     listaConvertida.Servicos = new List<ServicosMensaisEG>();
                 }
-                else
+                else if (count >= 200)
                 {
-                    // When items remain, the current lote is stored, even if it is empty, and new
-                    // lists are started with count back at 0.
+                    // When items remain and the batch has had its 200 passes, the current lote is
+                    // stored and new lists are started with count back at 0.
                     count = 0;
                     dadosListas.Listas.Add(new ListaDados { Contratos = contratosLote, Servicos = servicosLote });
                     contratosLote = new List<ContratosEG>();
@@ -570,15 +572,15 @@ namespace GalleTor.Infra.Services
         /// <summary>
         /// All five checks must pass for the person to join the current batch. They cap the running
         /// person count and the address and contact totals below 998. The person's own address and
-        /// contact counts are added to the person count; for example, with 10 people already in the
-        /// batch and 5 addresses for this person, 15 is tested against 998.
+        /// contact counts are added to the batch's address and contact totals; for example, with 10
+        /// addresses already in the batch and 5 for this person, 15 is tested against 998.
         /// </summary>
         private static bool ValidaDadosPessoas(CountDados enderecoCountCliente, CountDados contatosCountCliente,
             int countEndereco, int countContatos, int count)
         {
-            return (ValidaDadoComLimite(998, enderecoCountCliente.Value + count) &&
+            return (ValidaDadoComLimite(998, enderecoCountCliente.Value + countEndereco) &&
                                     ValidaDadoComLimite(998, countEndereco) &&
-                                    ValidaDadoComLimite(998, contatosCountCliente.Value + count) &&
+                                    ValidaDadoComLimite(998, contatosCountCliente.Value + countContatos) &&
                                     ValidaDadoComLimite(998, countContatos) && ValidaDadoComLimite(998, count));
         }
     }

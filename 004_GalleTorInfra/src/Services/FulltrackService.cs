@@ -252,7 +252,7 @@ namespace GalleTor.Infra.Services
                     DATA_EXCLUSAO = "",
                     MODELO = veiculo.Modelo,
                     COMBUSTIVEL = veiculo.Combustivel,
-                    ANO = (!string.IsNullOrEmpty(veiculo.Ano) && veiculo.Ano.Length > 3) ? veiculo.Ano.Substring(3) + "/" + veiculo.Ano.Substring(3) : "",
+                    ANO = (!string.IsNullOrEmpty(veiculo.Ano) && veiculo.Ano.Length > 3) ? veiculo.Ano.Substring(2, 2) + "/" + veiculo.Ano.Substring(veiculo.Ano.Length - 2) : "",
                     COR = veiculo.Cor,
                     RENAVAM = "",
                     CHASSIS = veiculo.Chassi,
@@ -278,7 +278,7 @@ namespace GalleTor.Infra.Services
                 {
                     COD_RASTREADOR_LEGADO = rastreador.CodRastreadorLegado,
                     ID_RASTREADOR = rastreador.IdRastreador,
-                    MODELO = rastreador.Modelo.Modelo1 + rastreador.Modelo.Modelo2 + rastreador.Modelo.Modelo3,
+                    MODELO = rastreador.Modelo?.Modelo1 + rastreador.Modelo?.Modelo2 + rastreador.Modelo?.Modelo3,
                     DATA_CADASTRO = DateTime.Now.ToString("yyyy-MM-dd"),
                     COD_VEICULO_LEGADO = (veiculos.Count == 0 || string.IsNullOrEmpty(rastreador.CodPessoaLegado)) ? "" : veiculos.Find(x => x.CodPessoaLegado == rastreador.CodPessoaLegado)?.CodVeiculoLegado ?? "",
                     COD_PESSOA_LEGADO = veiculos.Count != 0 ? rastreador.CodPessoaLegado : ""

@@ -301,8 +301,8 @@ namespace GalleTor.Infra.Services
                     {
                         DDI = "55",
                         DDD = !string.IsNullOrEmpty(equipamento.Chip.Celular)
-                            ? equipamento.Chip.Celular.Replace("(", "").Replace(")", "").Replace("-", "").Length > 0
-                                ? equipamento.Chip.Celular.Replace("(", "").Replace(")", "").Replace("-", "")
+                            ? equipamento.Chip.Celular.Replace("(", "").Replace(")", "").Replace("-", "").Replace(" ", "").Length > 1
+                                ? equipamento.Chip.Celular.Replace("(", "").Replace(")", "").Replace("-", "").Replace(" ", "")
                                     .Substring(0, 2)
                                 : ""
                             : "",
@@ -310,8 +310,8 @@ namespace GalleTor.Infra.Services
                         OPERADORA = equipamento.Chip.Operadora,
                         TIPO_VINCULO = "V",
                         LINHA = !string.IsNullOrEmpty(equipamento.Chip.Celular)
-                            ? equipamento.Chip.Celular.Replace("(", "").Replace(")", "").Replace("-", "").Length > 0
-                                ? equipamento.Chip.Celular.Replace("(", "").Replace(")", "").Replace("-", "")
+                            ? equipamento.Chip.Celular.Replace("(", "").Replace(")", "").Replace("-", "").Replace(" ", "").Length > 1
+                                ? equipamento.Chip.Celular.Replace("(", "").Replace(")", "").Replace("-", "").Replace(" ", "")
                                     .Substring(2)
                                 : ""
                             : "",
@@ -398,10 +398,9 @@ namespace GalleTor.Infra.Services
          {
              var retorno = new ModulosBase();
              retorno.Clientes = ClienteParaClienteBase(modulos.Clientes);
-             // Sub-customer codes continue from the highest customer ID, which must parse as an
-             // int. Max throws when there are no customers, and int.Parse throws on a non-numeric
-             // ID.
-             retorno.Clientes.AddRange(SubClienteParaClienteBase(modulos.SubClientes, retorno.Clientes.Max(x => int.Parse(x.COD_PESSOA_LEGADO))));
+             // Sub-customer codes continue from the highest customer ID: 0 when there are no
+             // customers, and an ID that is not an int counts as 0.
+             retorno.Clientes.AddRange(SubClienteParaClienteBase(modulos.SubClientes, retorno.Clientes.Select(x => int.TryParse(x.COD_PESSOA_LEGADO, out var codigo) ? codigo : 0).DefaultIfEmpty().Max()));
              // Inactive vehicles are added after active ones, using the same link lists, so a
              // vehicle returned by both endpoints shows up twice.
              retorno.Veiculos = VeiculoParaVeiculoBase(modulos.Veiculos, modulos.VeiculosClientes, modulos.VeiculosSubClientes, retorno.Clientes);
@@ -460,23 +459,22 @@ namespace GalleTor.Infra.Services
 
          private string ObterIdVersao(string IdRasterador)
          {
-             var id = string.Empty;
-             var index = 1;
+             string id = null;
+             var index = 0;
 
-             while (string.IsNullOrEmpty(id))
+             while (id == null && index < IdRasterador.Length)
              {
-                 // Finds the shortest non-numeric prefix: tries index 1, 2, ... until the rest of
-                 // the string parses as a long, then returns the part before it. Example:
-                 // "AB00123" yields "AB" at index 2. Unlike the other lookups, there is no exit
-                 // for a value with no numeric tail: once index passes the string length,
-                 // Substring throws.
+                 // Finds the shortest non-numeric prefix: tries index 0, 1, 2, ... until the rest
+                 // of the string parses as a long, then returns the part before it. Example:
+                 // "AB00123" yields "AB" at index 2, and "00123" yields no version. A value with
+                 // no numeric tail has no version either.
                  if (long.TryParse(IdRasterador.Substring(index), out long _))
                      id = IdRasterador.Substring(0, index);
 
                  index++;
              }
 
-             return id;
+             return id ?? string.Empty;
          }
      }
 }

@@ -31,9 +31,8 @@ namespace GalleTor.Infra.Services
         /// <summary>
         /// Sends one call to the shared request object and decodes the list response. It waits 200
         /// ms before every call to space out requests. On a throttle reply it waits four minutes,
-        /// and on a server fault ten seconds. It returns null only when the API reports that no
-        /// record was found. Any other failure is retried at once by calling itself, with no
-        /// attempt limit.
+        /// and on a server fault ten seconds, then calls itself again. It returns null only when
+        /// the API reports that no record was found. Any other failure throws with the reply.
         /// </summary>
         private List<OmieResponseModel> EnviaRequisicao(RestClient client, Method metodo, string omieCall, object parametro)
         {
@@ -78,9 +77,9 @@ namespace GalleTor.Infra.Services
                         return null;
                     }
 
-                    // Any failure not matched above is repeated immediately, with no delay and no
-                    // count.
-                    return EnviaRequisicao(client, metodo, omieCall, parametro);
+                    // Any failure not matched above, such as a refused key, ends the call with the
+                    // reply's status and text.
+                    throw new Exception($"A requisição retornou com problemas: \r\n {response.StatusCode} - {response.Content}");
                 }
 
                 return Funcoes.DeserializaObjeto<OmieResponseModel>(response);
@@ -143,8 +142,8 @@ namespace GalleTor.Infra.Services
         }
         
         /// <summary>
-        /// Throws when no tax scenario comes back, so one product without a scenario stops the
-        /// whole product conversion.
+        /// Returns null when no tax scenario comes back, so the product keeps its own CST and
+        /// CSOSN.
         /// </summary>
         public TributacaoModel BuscarTributacaoOmie(string codigoClienteOmie, string codigoProduto)
         {
@@ -161,7 +160,7 @@ namespace GalleTor.Infra.Services
             
             var request = ListarImpostosCenario(client, parametros);
             if(request == null)
-                throw new Exception("Não foi possível obter o cenário de imposto.");
+                return null;
             
             _progressReport.LblStatusGeralProgress.Report("Busca de tributação concluída");
             return request;
@@ -178,8 +177,12 @@ namespace GalleTor.Infra.Services
             // Page 1 is fetched first because its TotalPaginas decides how many more pages to
             // request. Pages are 500 records each.
             var clientes = EnviaRequisicao(client, Method.POST, "ListarClientes", new Param { Pagina = 1, RegistrosPorPagina = 500 });
-            // EnviaRequisicao returns null when there are no records, and this line has no null
-            // check, unlike contracts.
+            // EnviaRequisicao returns null when there are no records: no clients.
+            if (clientes == null)
+            {
+                return new List<Cliente>();
+            }
+
             int paginas = clientes.FirstOrDefault().TotalPaginas;
             var response = clientes.FirstOrDefault().ClientesCadastro;
             // Pages are numbered from 1, and page 1 has already been read. For example, 3 pages
@@ -205,8 +208,7 @@ namespace GalleTor.Infra.Services
                 BaseUrl = new Uri(_baseUrl + "/servicos/contrato/")
             };
             var contratos = EnviaRequisicao(client, Method.POST, "ListarContratos", new Param { Pagina = 1, RegistrosPorPagina = 500 });
-            // Contracts are the only listing that turns "no records" into an empty list instead of
-            // failing on the first page.
+            // "No records" on the first page is an empty list, as for the other listings.
             if (contratos == null)
             {
                 return new List<Contrato>();
@@ -234,6 +236,11 @@ namespace GalleTor.Infra.Services
             // "N" is sent for both filters on every page, so each page is read with the same
             // filter settings.
             var produtos = EnviaRequisicao(client, Method.POST, "ListarProdutos", new ParamProdutos { Pagina = 1, RegistrosPorPagina = 500, ApenasImportadoApi = "N", FiltrarApenasOmiePdv = "N"});
+            if (produtos == null)
+            {
+                return new List<Produto>();
+            }
+
             int paginas = produtos.FirstOrDefault().TotalPaginas;
             var response = produtos.FirstOrDefault().Produtos;
             for (int i = 2; i <= paginas; i++)
@@ -341,6 +348,11 @@ namespace GalleTor.Infra.Services
                 BaseUrl = new Uri(_baseUrl + "/financas/contapagar/")
             };
             var contaspagar = EnviaRequisicao(client, Method.POST, "ListarContasPagar", new Param { Pagina = 1, RegistrosPorPagina = 500 });
+            if (contaspagar == null)
+            {
+                return new List<ContaPagar>();
+            }
+
             int paginas = contaspagar.FirstOrDefault().TotalPaginas;
             var response = contaspagar.FirstOrDefault().ContasPagar;
             
@@ -403,6 +415,11 @@ namespace GalleTor.Infra.Services
                 BaseUrl = new Uri(_baseUrl + "/financas/contareceber/")
             };
             var contasreceber = EnviaRequisicao(client, Method.POST, "ListarContasReceber", new Param { Pagina = 1, RegistrosPorPagina = 500 });
+            if (contasreceber == null)
+            {
+                return new List<ContaReceber>();
+            }
+
             int paginas = contasreceber.FirstOrDefault().TotalPaginas;
             var response = contasreceber.FirstOrDefault().ContasReceber;
 
@@ -541,10 +558,10 @@ namespace GalleTor.Infra.Services
         {
             if (tipoCadastro.Count == 0) return "C";
             if (tipoCadastro.Count > 1) return "A";
-            // Equals here compares the list object itself.
-            if (tipoCadastro.Equals("Fornecedor")) return "F";
-            if (tipoCadastro.Equals("Transportadora")) return "T";
-            if (tipoCadastro.Equals("Funcionário")) return "U";
+            // A single tag decides by its text.
+            if (tipoCadastro[0].TagTipoCadastro == "Fornecedor") return "F";
+            if (tipoCadastro[0].TagTipoCadastro == "Transportadora") return "T";
+            if (tipoCadastro[0].TagTipoCadastro == "Funcionário") return "U";
             return "C";
         }
         
