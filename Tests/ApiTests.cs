@@ -1,6 +1,7 @@
 using GalleTor.Application.Services;
 using GalleTor.Domain.Enums;
 using GalleTor.Domain.Models.BaseModels;
+using GalleTor.Domain.Models.GetrakModels;
 using GalleTor.Infra.Models;
 using GalleTor.Infra.Services;
 using System;
@@ -63,11 +64,11 @@ namespace GalleTor.Tests
 
             var arquivo = Assert.Single(Planilhas(pasta));
             var pessoas = Ler(arquivo, "CADASTRO_PESSOAS");
-            Assert.Equal(3, pessoas.Count);
+            Assert.Equal(4, pessoas.Count);
             Assert.Equal("2485001", Celula(pessoas, 1, "COD_PESSOA_LEGADO"));
             Assert.Equal("Carlos Alberto Nunes", Celula(pessoas, 2, "NOME_RAZAO"));
             Assert.Equal("01/04/2015", Celula(pessoas, 1, "DATA_INICIO_MONITORAMENTO"));
-            Assert.Equal("A", Celula(pessoas, 2, "TIPO_CADASTRO"));
+            Assert.Equal(new[] { "C", "A", "F" }, new[] { 1, 2, 3 }.Select(l => Celula(pessoas, l, "TIPO_CADASTRO")));
             var receber = Ler(arquivo, "CONTAS_RECEBER");
             Assert.Equal(3, receber.Count);
             Assert.Equal("189,9", Celula(receber, 1, "VALOR_PAGO"));
@@ -77,6 +78,26 @@ namespace GalleTor.Tests
             var produtos = Ler(arquivo, "PRODUTOS");
             Assert.Equal("00", Celula(produtos, 1, "CST_PRODUTO"));
             Assert.Equal("102", Celula(produtos, 1, "CSOSN_NAO_CONTRIBUINTE"));
+            // With no tax scenario, a product keeps its own CST and CSOSN.
+            Assert.Equal(("40", "300"), (Celula(produtos, 2, "CST_PRODUTO"), Celula(produtos, 2, "CSOSN_NAO_CONTRIBUINTE")));
+        }
+
+        [Fact]
+        public async Task OmieSemRegistrosGravaAsPlanilhasSoComOsCabecalhos()
+        {
+            var dados = Path.Combine(PastaTemporaria(), "omie-vazio.json");
+            File.WriteAllText(dados, "{}");
+            var pasta = PastaTemporaria();
+            using (new Substituto("omie", 18085, dados, "--app-key", "chave", "--app-secret", "segredo"))
+            {
+                var servico = new OmieService("http://127.0.0.1:18085", "chave", "segredo", Progresso(), "2485001", "2485002");
+                var parametros = Parametros(SistemaEnum.Omie, ModuloEnum.Pessoas, ModuloEnum.ContasPagar, ModuloEnum.ContasReceber, ModuloEnum.Produtos);
+                await new ExportacaoOmieService(pasta, parametros, Progresso(), servico).Execute();
+            }
+
+            var arquivo = Assert.Single(Planilhas(pasta));
+            foreach (var planilha in new[] { "CADASTRO_PESSOAS", "CONTAS_PAGAR", "CONTAS_RECEBER", "PRODUTOS" })
+                Assert.Single(Ler(arquivo, planilha));
         }
 
         [Fact]
@@ -98,13 +119,30 @@ namespace GalleTor.Tests
         public async Task GetrakExportaCadaModuloDoRegistro()
         {
             var pasta = PastaTemporaria();
+            var pastaSoChips = PastaTemporaria();
+            var pastaModulosBase = PastaTemporaria();
             using (new Substituto("getrak", 18082, "getrak.json"))
             {
-                var parametros = Parametros(SistemaEnum.Getrak, ModuloEnum.Veiculos, ModuloEnum.Rastreadores, ModuloEnum.Chips, ModuloEnum.Pessoas);
-                await new ExportacaoGetrakService(pasta, parametros, Progresso(), new GetrakService("http://127.0.0.1:18082", "demo")).Execute();
+                // In the registry's order, trackers come before the vehicles whose links they read.
+                var modulos = new[] { ModuloEnum.Pessoas, ModuloEnum.Rastreadores, ModuloEnum.Veiculos, ModuloEnum.Chips };
+                await new ExportacaoGetrakService(pasta, Parametros(SistemaEnum.Getrak, modulos), Progresso(), new GetrakService("http://127.0.0.1:18082", "demo")).Execute();
+                await new ExportacaoGetrakService(pastaSoChips, Parametros(SistemaEnum.Getrak, ModuloEnum.Chips), Progresso(), new GetrakService("http://127.0.0.1:18082", "demo")).Execute();
+
+                // The same modules, built at once by MontaModulos, through ExportacaoService.
+                var servico = new GetrakService("http://127.0.0.1:18082", "demo");
+                var lidos = new Modulos
+                {
+                    Clientes = servico.BuscaClientesGetrak(), SubClientes = servico.BuscaSubClientesGetrak(), Veiculos = servico.BuscaVeiculosGetrak(),
+                    VeiculosDesativados = servico.BuscaVeiculosDesativados(), Rastreadores = servico.BuscaRastreadoresGetrak(),
+                    VeiculosClientes = servico.BuscaVeiculosClienteGetrak(), VeiculosSubClientes = servico.BuscaVeiculosSubClientesGetrak()
+                };
+                await new ExportacaoService(pastaModulosBase, Parametros(SistemaEnum.Getrak, modulos), Progresso(), servico.MontaModulos(lidos)).Execute();
             }
 
             var arquivo = Assert.Single(Planilhas(pasta));
+            foreach (var planilha in new[] { "CADASTRO_PESSOAS", "VEICULOS_RASTREADOS", "RASTREADORES", "CHIPs" })
+                Assert.Equal(Ler(arquivo, planilha), Ler(Assert.Single(Planilhas(pastaModulosBase)), planilha));
+            int Coluna<T>(string nome) => typeof(T).GetProperties().Select(p => p.Name).ToList().IndexOf(nome);
             var pessoas = Ler(arquivo, "CADASTRO_PESSOAS");
             Assert.Equal(new[] { "101", "102", "7" }, pessoas.Skip(1).Select(l => Celula(pessoas, pessoas.IndexOf(l), "COD_PESSOA_LEGADO")));
             // The API exports write their base model's properties in order, whatever the header.
@@ -113,11 +151,18 @@ namespace GalleTor.Tests
             Assert.Equal(new[] { "5001", "5002", "4001" }, veiculos.Skip(1).Select(l => l[Array.IndexOf(veiculos[0], "COD_VEICULO_LEGADO")]));
             Assert.Equal("7", Celula(veiculos, 2, "COD_PESSOA_LEGADO"));
             var rastreadores = Ler(arquivo, "RASTREADORES");
-            Assert.Equal(4, rastreadores.Count);
+            Assert.Equal(6, rastreadores.Count);
             Assert.Equal("5002", Celula(rastreadores, 2, "COD_VEICULO_LEGADO"));
+            // A module of digits only has no version, and neither has one with no numeric tail.
+            Assert.Equal(new[] { "ST", "", "" }, new[] { 1, 4, 5 }.Select(l => rastreadores[l][Coluna<RastreadorBase>("ID_VERSAO")] ?? ""));
+            Assert.Equal(new[] { "860000222", "PORTATIL" }, new[] { 4, 5 }.Select(l => rastreadores[l][Coluna<RastreadorBase>("ID_RASTREADOR")]));
             var chips = Ler(arquivo, "CHIPs");
             Assert.Equal("91234", Celula(chips, 1, "LINHA").Substring(0, 5));
             Assert.Equal("19", Celula(chips, 2, "DDD"));
+            // Spaces leave the line, and a single digit is no number.
+            Assert.Equal(("11", "933334444"), (Celula(chips, 4, "DDD"), Celula(chips, 4, "LINHA")));
+            Assert.Equal("", Celula(chips, 5, "DDD") ?? "");
+            Assert.Equal(6, Ler(Assert.Single(Planilhas(pastaSoChips)), "CHIPs").Count);
         }
 
         [Fact]
@@ -137,7 +182,11 @@ namespace GalleTor.Tests
             Assert.Equal(3, pessoas.Count);
             var veiculos = Ler(arquivo, "VEICULOS_RASTREADOS");
             Assert.Equal("QWE4R56", Celula(veiculos, 1, "PLACA"));
-            Assert.Equal(3, Ler(arquivo, "RASTREADORES").Count);
+            Assert.Equal("18/18", veiculos[1][typeof(VeiculoBase).GetProperties().Select(p => p.Name).ToList().IndexOf("ANO")]);
+            // A tracker whose model is not among the products is exported with no model.
+            var rastreadores = Ler(arquivo, "RASTREADORES");
+            Assert.Equal(4, rastreadores.Count);
+            Assert.Equal("700999", Celula(rastreadores, 3, "ID_RASTREADOR"));
             var contatos = Ler(arquivo, "PESSOAS_CONTATOS");
             Assert.Equal(2, contatos.Count);
             Assert.Equal("Rogério Alves", Celula(contatos, 1, "NOME"));
@@ -152,6 +201,10 @@ namespace GalleTor.Tests
             var fulltrack = new ExportacaoFulltrackService(PastaTemporaria(), Parametros(SistemaEnum.Fulltrack, ModuloEnum.Pessoas), Progresso(),
                 new FulltrackService("http://127.0.0.1:18099", "chave", "segredo", Progresso()));
             Assert.StartsWith("Erro", (await Assert.ThrowsAsync<Exception>(fulltrack.Execute)).Message);
+
+            var omie = new ExportacaoOmieService(PastaTemporaria(), Parametros(SistemaEnum.Omie, ModuloEnum.Pessoas), Progresso(),
+                new OmieService("http://127.0.0.1:18099", "chave", "segredo", Progresso(), "", ""));
+            Assert.Contains("A requisição retornou com problemas", (await Assert.ThrowsAsync<Exception>(omie.Execute)).Message);
         }
     }
 }

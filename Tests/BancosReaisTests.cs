@@ -71,7 +71,11 @@ namespace GalleTor.Tests
         [Fact]
         public async Task OnClickExportaDoFirebirdOsModulosQueOServidorAceita()
         {
-            await Exportar(SistemaEnum.OnClick, "onclick", ModuloEnum.Contatos, ModuloEnum.ContasReceber, ModuloEnum.ServicosMensais);
+            var arquivo = await Exportar(SistemaEnum.OnClick, "onclick", ModuloEnum.Contatos, ModuloEnum.ContasReceber, ModuloEnum.ServicosMensais);
+            // Each receivable once, under its customer's first series, or none with no monthly charge.
+            var receber = Ler(arquivo, "CONTAS_RECEBER");
+            Assert.Equal(new[] { "5001", "5002", "5003", "5004" }, receber.Skip(1).Select(l => l[0]));
+            Assert.Equal(new[] { "A1", "A1", "A1", null }, receber.Skip(1).Select(l => l[2]));
 
             // Pessoas names a column REFERENCIA_ENDERECO_MONITORAMENTO, longer than the 31
             // characters Firebird 3 takes: the server refuses it, and so do Planas' Pessoas.

@@ -1,8 +1,10 @@
 using GalleTor.Application.Services;
 using GalleTor.Domain.Enums;
 using GalleTor.Infra.Models;
+using GalleTor.Infra.Services;
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
 using Xunit;
@@ -44,6 +46,16 @@ namespace GalleTor.Tests
             }
             Assert.Contains("C1.Unidade = 7", repositorio.Consultas[0]);
             Assert.Contains("C1.Empresa = 12", repositorio.Consultas[0]);
+
+            // A sheet that already holds rows takes the new ones below them.
+            var exportacao = new ExportacaoService(pasta, parametros, repositorio, Progresso(), false);
+            using (var pacote = new OfficeOpenXml.ExcelPackage(new System.IO.FileInfo(arquivo)))
+            {
+                var planilha = pacote.Workbook.Worksheets["PESSOAS_CONTATOS"];
+                await exportacao.PreencherPlanilha(await exportacao.BuscarDados(ModuloEnum.Contatos, false), planilha, ModuloEnum.Contatos);
+                Assert.Equal(7, planilha.Dimension.End.Row);
+                Assert.Equal(planilha.Cells[2, 1].Value, planilha.Cells[5, 1].Value);
+            }
         }
 
         [Fact]
@@ -103,6 +115,31 @@ namespace GalleTor.Tests
             var servicos = Ler(contratos, "SERVIÇOS DO CONTRATO");
             Assert.Equal(3, servicos.Count);
             Assert.Equal("NomeServico0", Celula(servicos, 1, "NomeServico"));
+        }
+
+        [Fact]
+        public async Task LotesNaoPassamDosLimitesETerminamComQualquerQuantidade()
+        {
+            var parametros = Parametros(SistemaEnum.Service, TemplateEnum.EuGestor);
+            async Task<DataTable> Tabela(ModuloEnum modulo, int linhas, Dictionary<string, string> valores = null) =>
+                await new RepositorioFalso(linhas, valores).BuscarModulo(parametros.ObterQueryModulo(modulo));
+
+            // A person joins a batch only while its contacts fit beside the batch's.
+            var contatos = await Tabela(ModuloEnum.Contatos, 1500);
+            for (int i = 0; i < contatos.Rows.Count; i++)
+                contatos.Rows[i]["CodCliente"] = "CodCliente" + (i < 600 ? 0 : i < 1200 ? 1 : 2);
+            var pessoas = EuGestorService.FormataDadosPessoas(await Tabela(ModuloEnum.Pessoas, 3), contatos, await Tabela(ModuloEnum.Enderecos, 0));
+            Assert.Equal(new[] { 600, 900 }, pessoas.Listas.Select(l => l.Contatos.Count));
+
+            // Contracts and services fill one batch; a contract with more services than a batch
+            // holds, and with Locacao a contract with no services, still end.
+            Assert.Single(EuGestorService.FormataDadosContratos(await Tabela(ModuloEnum.ServicosMensais, 3), await Tabela(ModuloEnum.Contratos, 3), parametros).Listas);
+            var umContrato = new Dictionary<string, string> { ["NumeroContrato"] = "C1" };
+            var muitos = EuGestorService.FormataDadosContratos(await Tabela(ModuloEnum.ServicosMensais, 250, umContrato), await Tabela(ModuloEnum.Contratos, 1, umContrato), parametros);
+            Assert.Equal(250, muitos.Listas.Sum(l => l.Servicos.Count));
+            parametros.ModulosSelecionados = new List<ModuloEnum> { ModuloEnum.Locacao };
+            var semServicos = EuGestorService.FormataDadosContratos(await Tabela(ModuloEnum.ServicosMensais, 0), await Tabela(ModuloEnum.Contratos, 1, umContrato), parametros);
+            Assert.Equal("C1", Assert.Single(semServicos.Listas.SelectMany(l => l.Contratos)).NumeroContrato);
         }
 
         [Fact]

@@ -31,14 +31,14 @@ namespace GalleTor.Tests
         {
             foreach (var par in ControllerDoApp().Templates)
             {
-                var parametros = new ParametrosExportacao(par.SistemaEnum, par.TemplateEnum);
+                // The filters given to the constructor reach the queries, as AtualizarFiltros' do.
+                var parametros = new ParametrosExportacao(par.SistemaEnum, par.TemplateEnum, Filtros());
                 if (par.SistemaEnum == SistemaEnum.Getrak || par.SistemaEnum == SistemaEnum.Omie || par.SistemaEnum == SistemaEnum.Fulltrack)
                 {
                     Assert.Null(parametros.Queries);
                     continue;
                 }
 
-                parametros.AtualizarFiltros(Filtros());
                 foreach (var modulo in par.Modulos)
                     Assert.False(string.IsNullOrWhiteSpace(parametros.ObterQueryModulo(modulo)), $"{par.SistemaEnum}/{par.TemplateEnum}/{modulo}");
             }

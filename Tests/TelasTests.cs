@@ -93,6 +93,50 @@ namespace GalleTor.Tests
         }
 
         [Fact]
+        public void UnidadesQueNaoCarregamSaoAvisadasELiberamALista()
+        {
+            var app = AppComSistema(SistemaEnum.Service, TemplateEnum.Service);
+            // The program's message boxes are closed as they open, and their caption kept.
+            string aviso = null;
+            var fechar = new Timer { Interval = 50 };
+            fechar.Tick += (s, e) =>
+            {
+                foreach (var aberta in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f != app).ToList())
+                {
+                    aviso = aberta.Text;
+                    aberta.Close();
+                }
+            };
+            fechar.Start();
+
+            // No connection was made, so the unit lookup fails while the screen loads.
+            app.Controller.Layout.ExibirGeraPlanilha();
+            for (int i = 0; i < 100 && aviso == null; i++, System.Threading.Thread.Sleep(20))
+                System.Windows.Forms.Application.DoEvents();
+            fechar.Stop();
+
+            Assert.Equal("MelmeTro", aviso);
+            Assert.True(Controle<ComboBox>(app.Controller.Layout.ViewGeraPlanilha, "cbUnidades").Enabled);
+            app.Dispose();
+        }
+
+        [Fact]
+        public void ModuloAtualInformadoDeOutraThreadApareceNoCarregamento()
+        {
+            var app = AppComSistema(SistemaEnum.Sti3, TemplateEnum.Service);
+            app.Controller.Layout.ExibirLoading();
+            var carregamento = app.Controller.Layout.ViewLoading;
+
+            var trabalho = new System.Threading.Thread(() => carregamento.AlterarModuloAtual("PESSOAS"));
+            trabalho.Start();
+            trabalho.Join();
+            System.Windows.Forms.Application.DoEvents();
+
+            Assert.Equal("PESSOAS", Controle<TextBox>(carregamento, "lblModuloAtual").Text);
+            app.Dispose();
+        }
+
+        [Fact]
         public void FiltrosConfirmadosChegamAConsultaDoServiceParaEuGestor()
         {
             var app = AppComSistema(SistemaEnum.Service, TemplateEnum.EuGestor);

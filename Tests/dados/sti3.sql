@@ -10,7 +10,7 @@ CREATE TABLE clientes (codigo_cliente INT PRIMARY KEY, nome VARCHAR(100), fantas
 CREATE TABLE fornecedores (codigo INT PRIMARY KEY, razao VARCHAR(100), fantasia VARCHAR(100), cnpj VARCHAR(20), endereco VARCHAR(100),
   numero VARCHAR(10), bairro VARCHAR(60), cidade VARCHAR(60), uf CHAR(2), cep VARCHAR(9), fone VARCHAR(20), celular VARCHAR(20),
   fax VARCHAR(20), email VARCHAR(100));
-CREATE TABLE compras (codigo INT PRIMARY KEY, codfor INT, dataEmissao DATE, numdocto VARCHAR(20), dataPrevRecto DATE, dataPrvRecto DATE,
+CREATE TABLE compras (codigo INT PRIMARY KEY, codfor INT, dataEmissao DATE, numdocto VARCHAR(20), dataPrevRecto DATE,
   valortotal DECIMAL(12,2), status VARCHAR(20), dadosAdic VARCHAR(200));
 CREATE TABLE boletos (idboletos INT PRIMARY KEY, cliente_idCliente INT, `data` DATE, numeroDocumento VARCHAR(20), vencimento DATE,
   valor DECIMAL(12,2), status VARCHAR(20), nossoNumero VARCHAR(20));
@@ -29,8 +29,8 @@ INSERT INTO clientes VALUES
 INSERT INTO fornecedores VALUES
  (501, 'Rastreadores do Sul SA', 'RSul', '22333444000155', 'Rua Industrial', '900', 'Distrito', 'Joinville', 'SC', '89200-000', '4734445566', '', '', 'vendas@rsul.com.br');
 INSERT INTO compras VALUES
- (7001, 501, '2024-01-10', 'NF-1001', '2024-02-10', '2024-02-10', 1500.00, 'Liberado', 'Lote de rastreadores'),
- (7002, 501, '2024-03-05', 'NF-1020', '2024-04-05', '2024-04-05', 820.50, 'Pendente', '');
+ (7001, 501, '2024-01-10', 'NF-1001', '2024-02-10', 1500.00, 'Liberado', 'Lote de rastreadores'),
+ (7002, 501, '2024-03-05', 'NF-1020', '2024-04-05', 820.50, 'Pendente', '');
 INSERT INTO boletos VALUES
  (9001, 1, '2024-05-01', '3001-1', '2024-05-10', 250.00, 'pago', '000123'),
  (9002, 1, '2024-06-01', '3001-2', '2024-06-10', 250.00, 'aberto', '000124'),
