@@ -86,6 +86,15 @@ namespace GalleTor.Tests
                 {
                     var continuar = Controle<Button>(proxima, "btnContinuarOmie");
                     Assert.True(app.ClientRectangle.Contains(app.RectangleToClient(continuar.RectangleToScreen(continuar.ClientRectangle))));
+
+                    // A spreadsheet step refused for its folder keeps the client codes.
+                    Controle<TextBox>(proxima, "txtClienteNaoContribuinte").Text = "2485002";
+                    Controle<TextBox>(proxima, "txtClienteContribuinte").Text = "2485001";
+                    continuar.PerformClick();
+                    Controle<TextBox>(app.Controller.Layout.ViewGeraPlanilha, "txtDestinoPlanilha").Text = "";
+                    Assert.Throws<Exception>(app.Controller.Layout.ViewGeraPlanilha.ValidaEtapas);
+                    var codigo = typeof(UCGeraPlanilha).GetField("_codClienteContribuinteOmie", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    Assert.Equal("2485001", codigo.GetValue(app.Controller.Layout.ViewGeraPlanilha));
                 }
                 Assert.Equal(("http://127.0.0.1:8081", "conta"), (api.Url, api.Sistema));
                 app.Dispose();

@@ -50,16 +50,16 @@ public class UCGeraPlanilha : UserControl
     {
         if (string.IsNullOrWhiteSpace(txtDestinoPlanilha.Text))
         {
-            // Each validation failure calls ExibirGeraPlanilha before throwing. The click
-            // handler's catch shows the message.
-            _controller.Layout.ExibirGeraPlanilha(string.Empty, string.Empty);
+            // Each validation failure calls ExibirGeraPlanilha, with this screen's client codes,
+            // before throwing. The click handler's catch shows the message.
+            _controller.Layout.ExibirGeraPlanilha(_codClienteNaoContribuinteOmie, _codClienteContribuinteOmie);
             throw new Exception("É obrigatório que seja informado o caminho de destino do Sistema")
                 { Source = "ValidaEtapa" };
         }
 
         if (!Funcoes.ExisteDiretorio(txtDestinoPlanilha.Text))
         {
-            _controller.Layout.ExibirGeraPlanilha(string.Empty, string.Empty);
+            _controller.Layout.ExibirGeraPlanilha(_codClienteNaoContribuinteOmie, _codClienteContribuinteOmie);
             throw new Exception("O diretório de destino da planilha não foi localizado ou não pode ser acessado")
                 { Source = "ValidaEtapa" };
         }
@@ -70,7 +70,7 @@ public class UCGeraPlanilha : UserControl
             && templateExportacao.Equals(TemplateEnum.Service)
             && (cbUnidades.SelectedValue?.ToString() ?? "0") == "0")
         {
-            _controller.Layout.ExibirGeraPlanilha(string.Empty, string.Empty);
+            _controller.Layout.ExibirGeraPlanilha(_codClienteNaoContribuinteOmie, _codClienteContribuinteOmie);
             throw new Exception("É obrigatório que seja informado o filtro da Unidade")
                 { Source = "ValidaEtapa" };
         }

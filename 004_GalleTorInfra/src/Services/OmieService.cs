@@ -208,7 +208,7 @@ namespace GalleTor.Infra.Services
                 BaseUrl = new Uri(_baseUrl + "/servicos/contrato/")
             };
             var contratos = EnviaRequisicao(client, Method.POST, "ListarContratos", new Param { Pagina = 1, RegistrosPorPagina = 500 });
-            // "No records" on the first page is an empty list, as for the other listings.
+            // "No records" on the first page is an empty list, as for clients, products and accounts.
             if (contratos == null)
             {
                 return new List<Contrato>();
