@@ -246,7 +246,7 @@ namespace GalleTor.Infra.Services
                     COD_PESSOA_LEGADO = veiculo.CodPessoaLegado,
                     PLACA = veiculo.Placa,
                     VEICULO_ATIVO = "SIM",
-                    OBSERVACOES = veiculo.Observacoes1 + veiculo.Obervacoes2,
+                    OBSERVACOES = veiculo.Observacoes1 + veiculo.Observacoes2,
                     VALOR_VEICULO = "",
                     DATA_INCLUSAO = DateTime.Now.ToString("yyyy-MM-dd"),
                     DATA_EXCLUSAO = "",
@@ -278,7 +278,7 @@ namespace GalleTor.Infra.Services
                 {
                     COD_RASTREADOR_LEGADO = rastreador.CodRastreadorLegado,
                     ID_RASTREADOR = rastreador.IdRastreador,
-                    MODELO = rastreador.Modelo?.Modelo1 + rastreador.Modelo?.Modelo2 + rastreador.Modelo?.Modelo3,
+                    MODELO = rastreador.Modelo?.Descricao + rastreador.Modelo?.Fabricante + rastreador.Modelo?.Modelo,
                     DATA_CADASTRO = DateTime.Now.ToString("yyyy-MM-dd"),
                     COD_VEICULO_LEGADO = (veiculos.Count == 0 || string.IsNullOrEmpty(rastreador.CodPessoaLegado)) ? "" : veiculos.Find(x => x.CodPessoaLegado == rastreador.CodPessoaLegado)?.CodVeiculoLegado ?? "",
                     COD_PESSOA_LEGADO = veiculos.Count != 0 ? rastreador.CodPessoaLegado : ""

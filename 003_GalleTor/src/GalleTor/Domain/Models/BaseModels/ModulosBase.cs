@@ -1,4 +1,3 @@
-using GalleTor.Domain.Models.BaseModels;
 using System.Collections.Generic;
 
 namespace GalleTor.Domain.Models.BaseModels
@@ -9,9 +8,6 @@ namespace GalleTor.Domain.Models.BaseModels
     /// </summary>
     public class ModulosBase
     {
-        /// <summary>
-        /// ChipBase is not declared among these shapes.
-        /// </summary>
         public List<ChipBase> Chips { get; set; }
         public List<ClienteBase> Clientes { get; set; }
         public List<RastreadorBase> Rastreadores { get; set; }

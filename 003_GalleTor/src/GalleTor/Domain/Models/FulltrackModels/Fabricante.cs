@@ -25,7 +25,7 @@ namespace GalleTor.Domain.Models.FulltrackModels
         /// Nome do Fabricante
         /// </summary>
         [Newtonsoft.Json.JsonProperty("ras_vfb_descricao")]
-        public string Modelo { get; set; }
+        public string Nome { get; set; }
 
         /// <summary>
         /// Tipo do veículo.

@@ -3,8 +3,7 @@ using Newtonsoft.Json;
 namespace GalleTor.Domain.Models.FulltrackModels
 {
     /// <summary>
-    /// Tracker model; the numbered property names do not say which JSON field each holds, so check
-    /// the JsonProperty key before using one.
+    /// Tracker model: its description, maker and model as Fulltrack lists them.
     /// </summary>
     public class ModeloRastreador
     {
@@ -12,12 +11,12 @@ namespace GalleTor.Domain.Models.FulltrackModels
         public int Id { get; set; }
 
         [JsonProperty("ras_prd_desc")]
-        public string Modelo1 { get; set; }
+        public string Descricao { get; set; }
 
         [JsonProperty("ras_prd_fabricante")]
-        public string Modelo2 { get; set; }
+        public string Fabricante { get; set; }
 
         [JsonProperty("ras_prd_modelo")]
-        public string Modelo3 { get; set; }
+        public string Modelo { get; set; }
     }
 }

@@ -86,7 +86,7 @@ namespace GalleTor.Domain.Models.FulltrackModels
         /// Espaço para observações do veículo.
         /// </summary>
         [JsonProperty("observation")]
-        public string Obervacoes2 { get; set; }
+        public string Observacoes2 { get; set; }
 
         /// <summary>
         /// Not mapped; null until code resolves FabricanteId against DadosFabricante.Id.

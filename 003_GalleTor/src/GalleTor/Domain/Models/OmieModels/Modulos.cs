@@ -141,7 +141,7 @@ namespace GalleTor.Domain.Models.OmieModels
         public string CodigoBanco { get; set; }
 
         [JsonProperty("conta_corrente")]
-        public string ContaCorrenteContaCorrente { get; set; }
+        public string NumeroConta { get; set; }
 
         [JsonProperty("nCodCC")]
         public long Id { get; set; }
