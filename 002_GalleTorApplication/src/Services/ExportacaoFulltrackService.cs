@@ -49,7 +49,7 @@ namespace GalleTor.Application.Services
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<ClienteBase>(this._service.ClientesParaClientesBase(clientes)));
                 case ModuloEnum.Veiculos:
                     veiculos = this._service.BuscarVeiculosFulltrack();
-                    return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<VeiculoBase>(this._service.VeiculosParaClientesBase(veiculos)));
+                    return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<VeiculoBase>(this._service.VeiculosParaVeiculosBase(veiculos)));
                 case ModuloEnum.Rastreadores:
                     rastreadores = this._service.BuscarRastreadoresFulltrack();
                     // Vehicles are fetched again inside the tracker module because the tracker

@@ -114,7 +114,7 @@ namespace GalleTor.Infra.Common
                     break;
 
                 case DriverConexaoEnum.PostgreSql:
-                    var postegreConnection = new NpgsqlConnectionStringBuilder
+                    var postgreSqlConnection = new NpgsqlConnectionStringBuilder
                     {
                         Host = servidor,
                         Database = @base,
@@ -123,7 +123,7 @@ namespace GalleTor.Infra.Common
                         PersistSecurityInfo = true,
                     };
 
-                    strConexao = postegreConnection.ToString();
+                    strConexao = postgreSqlConnection.ToString();
                     break;
 
                 case DriverConexaoEnum.MySQL:
@@ -181,17 +181,17 @@ namespace GalleTor.Infra.Common
                     strConexao = paradoxConnection.ToString();
                     break;
 
-                // For dBase only senha is used, as the Jet database password. usuario and @base
+                // For Access only senha is used, as the Jet database password. usuario and @base
                 // are ignored.
                 case DriverConexaoEnum.Access:
-                    var dbaseConnection = new OleDbConnectionStringBuilder
+                    var accessConnection = new OleDbConnectionStringBuilder
                     {
                         Provider = "Microsoft.Jet.OLEDB.4.0",
                         DataSource = servidor,
                         ["Jet OLEDB: Database Password"] = senha
                     };
 
-                    strConexao = dbaseConnection.ToString();
+                    strConexao = accessConnection.ToString();
                     break;
 
                 // No Provider is set in this branch, unlike the named OleDb cases above.

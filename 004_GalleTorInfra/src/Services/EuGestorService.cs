@@ -18,7 +18,7 @@ namespace GalleTor.Infra.Services
         public static DadosConverterEG FormataDadosPessoas(DataTable dadosPessoas, DataTable dadosContatos, DataTable dadosEndereco)
         {
             var convertido = ConvertePessoasParaBase(dadosPessoas, dadosContatos, dadosEndereco);
-            DadosConverterEG lListaDados = new DadosConverterEG();
+            DadosConverterEG listaDados = new DadosConverterEG();
             var count = 0;
             CountDados enderecoCountCliente = new CountDados();
             CountDados contatosCountCliente = new CountDados();
@@ -31,9 +31,9 @@ namespace GalleTor.Infra.Services
             foreach (PessoasEG pessoa in convertido.Pessoas)
             {
                 // These are matched by CodCliente against CodPessoa, over the full lists, for
-                // every person. Where() never returns null, so the fallback list is never used.
-                var endereco = convertido.Endereco.Where(x => x.CodCliente == pessoa.CodPessoa).ToList() ?? new List<EnderecoEG>();
-                var contatos = convertido.Contatos.Where(x => x.CodCliente == pessoa.CodPessoa).ToList() ?? new List<ContatosEG>();
+                // every person.
+                var endereco = convertido.Endereco.Where(x => x.CodCliente == pessoa.CodPessoa).ToList();
+                var contatos = convertido.Contatos.Where(x => x.CodCliente == pessoa.CodPessoa).ToList();
                 // When a person has no tally entry, a zero count is used so the limit check only
                 // weighs the current totals.
                 enderecoCountCliente = convertido.QuantidadeEndereco.FirstOrDefault(a => a.Key == pessoa.CodPessoa);
@@ -71,7 +71,7 @@ namespace GalleTor.Infra.Services
                     count = 0;
                     countEndereco = 0;
                     countContatos = 0;
-                    lListaDados.Listas.Add(new ListaDados { Pessoas = pessoasLote, Contatos = contatosLote, Endereco = enderecoLote });
+                    listaDados.Listas.Add(new ListaDados { Pessoas = pessoasLote, Contatos = contatosLote, Endereco = enderecoLote });
                     pessoasLote = new List<PessoasEG>();
                     contatosLote = new List<ContatosEG>();
                     enderecoLote = new List<EnderecoEG>();
@@ -92,8 +92,8 @@ namespace GalleTor.Infra.Services
                 count++;
             }
             // The last open batch is always appended, even when it is empty.
-            lListaDados.Listas.Add(new ListaDados { Pessoas = pessoasLote, Contatos = contatosLote, Endereco = enderecoLote });
-            return lListaDados;
+            listaDados.Listas.Add(new ListaDados { Pessoas = pessoasLote, Contatos = contatosLote, Endereco = enderecoLote });
+            return listaDados;
         }
 
         /// <summary>
@@ -191,9 +191,9 @@ namespace GalleTor.Infra.Services
         public static DadosConverterEG FormataDadosContasReceber(DataTable contasReceber, DataTable boletos)
         {
             var convertido = ConverteContasReceberParaBase(contasReceber, boletos);
-            DadosConverterEG lListaDados = new DadosConverterEG();
+            DadosConverterEG listaDados = new DadosConverterEG();
             var count = 0;
-            List<ContasReceberEG> contratosLote = new List<ContasReceberEG>();
+            List<ContasReceberEG> contasReceberLote = new List<ContasReceberEG>();
             List<BoletosEG> boletosLote = new List<BoletosEG>();
 
 
@@ -204,7 +204,7 @@ namespace GalleTor.Infra.Services
                 var boleto = convertido.Boletos.FirstOrDefault(x => x.CodAntigo == cr.CodAntigo && x.IdentificacaoPessoa == cr.IdentificacaoPessoa);
                 if (ValidaDadoComLimite(500, count))
                 {
-                    contratosLote.Add(cr);
+                    contasReceberLote.Add(cr);
 
                     // A boleto is sent only when the payment form is exactly "Boleto Inside". The
                     // comparison is ordinal and case-sensitive.
@@ -218,11 +218,11 @@ namespace GalleTor.Infra.Services
                     // The receivable that overflowed becomes the first item of the new batch,
                     // which is why count restarts at 0 before the increment below.
                     count = 0;
-                    lListaDados.Listas.Add(new ListaDados { ContasReceber = contratosLote, Boletos = boletosLote });
-                    contratosLote = new List<ContasReceberEG>();
+                    listaDados.Listas.Add(new ListaDados { ContasReceber = contasReceberLote, Boletos = boletosLote });
+                    contasReceberLote = new List<ContasReceberEG>();
                     boletosLote = new List<BoletosEG>();
 
-                    contratosLote.Add(cr);
+                    contasReceberLote.Add(cr);
                     if (boleto != null && cr.FormaPagamento == "Boleto Inside")
                     {
                         boletosLote.Add(boleto);
@@ -232,9 +232,9 @@ namespace GalleTor.Infra.Services
             }
             // The final batch is always appended. An empty receivables table yields one empty
             // batch.
-            lListaDados.Listas.Add(new ListaDados { ContasReceber = contratosLote, Boletos = boletosLote });           
+            listaDados.Listas.Add(new ListaDados { ContasReceber = contasReceberLote, Boletos = boletosLote });           
 
-            return lListaDados;
+            return listaDados;
         }
         
         /// <summary>
@@ -417,7 +417,7 @@ namespace GalleTor.Infra.Services
                     quantidadeContatosUnica.Key = contatoEuGestor.CodCliente;
                     quantidadeContatosUnica.Value = 1;
                 }
-                else if (string.Equals(quantidadeContatosUnica.Key, contatoEuGestor.CodCliente.ToString()))
+                else if (string.Equals(quantidadeContatosUnica.Key, contatoEuGestor.CodCliente))
                 {
                     quantidadeContatosUnica.Value++;
                 }
@@ -426,7 +426,7 @@ namespace GalleTor.Infra.Services
                     quantidade.Add(quantidadeContatosUnica);
                     quantidadeContatosUnica = new CountDados
                     {
-                        Key = contatoEuGestor.CodCliente.ToString(),
+                        Key = contatoEuGestor.CodCliente,
                         Value = 1
                     };
                 }

@@ -133,7 +133,7 @@ namespace GalleTor.Infra.Services
         public List<Contato> BuscarContatosFulltrack(List<Clientes> clienteList)
         {
             _progressReport.LblModuloAtualProgress.Report("Iniciando a busca de Contatos na API");
-            var contatoLits = new List<Contato>();
+            var contatos = new List<Contato>();
             var client = new RestClient { BaseUrl = new Uri(_baseUrl + "/contacts/single/id/") };
             foreach (var cliente in clienteList)
             {
@@ -142,11 +142,11 @@ namespace GalleTor.Infra.Services
                 // without error.
                 if (response.Status)
                 {
-                    response.Data.ForEach(a => { contatoLits.Add(a); });
+                    response.Data.ForEach(a => { contatos.Add(a); });
                 }
             }
 
-            return contatoLits;
+            return contatos;
         }
 
         private Fabricante BuscarFabricanteVeiculo()
@@ -235,7 +235,7 @@ namespace GalleTor.Infra.Services
             return clientesTemp;
         }
 
-        public List<VeiculoBase> VeiculosParaClientesBase(List<Veiculo> veiculos)
+        public List<VeiculoBase> VeiculosParaVeiculosBase(List<Veiculo> veiculos)
         {
             List<VeiculoBase> veiculosTemp = new List<VeiculoBase>();
             foreach (var veiculo in veiculos)

@@ -341,7 +341,7 @@ namespace GalleTor.Infra.Services
                     ANO = !string.IsNullOrEmpty(veiculo.Ano) ? veiculo.Ano.PadLeft(4, '0').Substring(2) + "/" + (!string.IsNullOrEmpty(veiculo.AnoModelo) ? veiculo.AnoModelo.PadLeft(4, '0').Substring(2) : veiculo.Ano.PadLeft(4, '0').Substring(2)) : "",
                     CHASSIS = veiculo.Chassi,
                     COD_PESSOA_LEGADO = vinculoClientes.Where(x => x.IdVeiculo == veiculo.Id)
-                        .Select(X => X.Cliente).FirstOrDefault() ??
+                        .Select(x => x.Cliente).FirstOrDefault() ??
                                         vinculoSubClientes.Where(x => x.IdVeiculo == veiculo.Id)
                                             .Select(x => x.Cliente).FirstOrDefault(),
                     COD_VEICULO_LEGADO = veiculo.Id,
@@ -352,7 +352,7 @@ namespace GalleTor.Infra.Services
                     OBSERVACOES = veiculo.Descricao,
                     PLACA = veiculo.Placa,
                     RENAVAM = veiculo.Renavam,
-                    TIPO_VEICULO = ObterTipoveiculo(veiculo.TipoVeiculo),
+                    TIPO_VEICULO = ObterTipoVeiculo(veiculo.TipoVeiculo),
                     VEICULO_ATIVO = veiculo.Ativo.Trim().ToUpper().Equals("Y") ? "SIM" : "NAO",
                     COD_RASTREAMENTO = veiculo.Id
                 });
@@ -412,7 +412,7 @@ namespace GalleTor.Infra.Services
              return retorno;
          }
 
-         public string ObterTipoveiculo(VeiculoEnum veiculo)
+         public string ObterTipoVeiculo(VeiculoEnum veiculo)
          {
              switch (veiculo)
              {
@@ -457,19 +457,19 @@ namespace GalleTor.Infra.Services
                  request.AddParameter(prop.Name, prop.GetValue(parametros));
          }
 
-         private string ObterIdVersao(string IdRasterador)
+         private string ObterIdVersao(string idRastreador)
          {
              string id = null;
              var index = 0;
 
-             while (id == null && index < IdRasterador.Length)
+             while (id == null && index < idRastreador.Length)
              {
                  // Finds the shortest non-numeric prefix: tries index 0, 1, 2, ... until the rest
                  // of the string parses as a long, then returns the part before it. Example:
                  // "AB00123" yields "AB" at index 2, and "00123" yields no version. A value with
                  // no numeric tail has no version either.
-                 if (long.TryParse(IdRasterador.Substring(index), out long _))
-                     id = IdRasterador.Substring(0, index);
+                 if (long.TryParse(idRastreador.Substring(index), out long _))
+                     id = idRastreador.Substring(0, index);
 
                  index++;
              }

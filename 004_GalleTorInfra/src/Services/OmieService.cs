@@ -158,12 +158,12 @@ namespace GalleTor.Infra.Services
                 CodigoProduto = codigoProduto
             };
             
-            var request = ListarImpostosCenario(client, parametros);
-            if(request == null)
+            var tributacao = ListarImpostosCenario(client, parametros);
+            if(tributacao == null)
                 return null;
             
             _progressReport.LblStatusGeralProgress.Report("Busca de tributação concluída");
-            return request;
+            return tributacao;
         }
 
 
@@ -290,7 +290,7 @@ namespace GalleTor.Infra.Services
                 // values.
                 var contrato = contratos.Where(x => x.Cabecalho.IdCliente.Equals(cliente.ID)).FirstOrDefault();
 
-                var variavel = contrato?.ItensContrato?.FirstOrDefault();
+                var itemContrato = contrato?.ItensContrato?.FirstOrDefault();
 
                 clientesBase.Add(new ClienteBase
                 {
@@ -322,18 +322,18 @@ namespace GalleTor.Infra.Services
                     OBSERVACOES = cliente.Observacoes,
                     DATA_CADASTRO = cliente.Informacoes.DataCadastro,
                     DATA_INICIO_MONITORAMENTO = contrato != null ? contrato.Cabecalho.DVigInicial : "",
-                    DEDUZ_ISS = variavel != null ? variavel.ItemImpostos.LDeduzIss ? "SIM" : "NÃO" : "NÃO",
-                    PERCENTUAL_ISS = FormataValorOmie(variavel?.ItemImpostos.AliqIss),
-                    DEDUZ_IRRF = variavel != null ? variavel.ItemImpostos.RetIr.Equals("N") ? "NÃO" : "SIM" : "NÃO",
-                    PERCENTUAL_IRRF = FormataValorOmie(variavel?.ItemImpostos.AliqIr),
-                    DEDUZ_INSS = variavel != null ? variavel.ItemImpostos.RetInss.Equals("N") ? "NÃO" : "SIM" : "NÃO",
-                    PERCENTUAL_INSS = FormataValorOmie(variavel?.ItemImpostos.AliqInss),
-                    DEDUZ_COFINS = variavel != null ? variavel.ItemImpostos.RetCofins.Equals("N") ? "NÃO" : "SIM" : "NÃO",
-                    PERCENTUAL_COFINS = FormataValorOmie(variavel?.ItemImpostos.AliqCofins),
-                    DEDUZ_CSLL = variavel != null ? variavel.ItemImpostos.RetCsll.Equals("N") ? "NÃO" : "SIM" : "NÃO",
-                    PERCENTUAL_CSLL = FormataValorOmie(variavel?.ItemImpostos.AliqCsll),
-                    DEDUZ_PIS = variavel != null ? variavel.ItemImpostos.RetPis.Equals("N") ? "NÃO" : "SIM" : "NÃO",
-                    PERCENTUAL_PIS = FormataValorOmie(variavel?.ItemImpostos.AliqPis),
+                    DEDUZ_ISS = itemContrato != null ? itemContrato.ItemImpostos.LDeduzIss ? "SIM" : "NÃO" : "NÃO",
+                    PERCENTUAL_ISS = FormataValorOmie(itemContrato?.ItemImpostos.AliqIss),
+                    DEDUZ_IRRF = itemContrato != null ? itemContrato.ItemImpostos.RetIr.Equals("N") ? "NÃO" : "SIM" : "NÃO",
+                    PERCENTUAL_IRRF = FormataValorOmie(itemContrato?.ItemImpostos.AliqIr),
+                    DEDUZ_INSS = itemContrato != null ? itemContrato.ItemImpostos.RetInss.Equals("N") ? "NÃO" : "SIM" : "NÃO",
+                    PERCENTUAL_INSS = FormataValorOmie(itemContrato?.ItemImpostos.AliqInss),
+                    DEDUZ_COFINS = itemContrato != null ? itemContrato.ItemImpostos.RetCofins.Equals("N") ? "NÃO" : "SIM" : "NÃO",
+                    PERCENTUAL_COFINS = FormataValorOmie(itemContrato?.ItemImpostos.AliqCofins),
+                    DEDUZ_CSLL = itemContrato != null ? itemContrato.ItemImpostos.RetCsll.Equals("N") ? "NÃO" : "SIM" : "NÃO",
+                    PERCENTUAL_CSLL = FormataValorOmie(itemContrato?.ItemImpostos.AliqCsll),
+                    DEDUZ_PIS = itemContrato != null ? itemContrato.ItemImpostos.RetPis.Equals("N") ? "NÃO" : "SIM" : "NÃO",
+                    PERCENTUAL_PIS = FormataValorOmie(itemContrato?.ItemImpostos.AliqPis),
                     TIPO_CADASTRO = ValidaTipoCadastro(cliente.TagsTipoCadastro)
                 });
             }
