@@ -107,8 +107,7 @@ namespace GalleTor.Application.Services
             }
             catch (Exception ex)
             {
-                Exception _ex = new Exception(ex.Message, ex) { Source = nameof(CriarArquivo) };
-                throw _ex;
+                throw new Exception(ex.Message, ex) { Source = nameof(CriarArquivo) };
             }
         }
 
@@ -130,8 +129,7 @@ namespace GalleTor.Application.Services
             }
             catch (Exception ex)
             {
-                Exception _ex = new Exception(ex.Message, ex) { Source = nameof(AbrirArquivoTemplate) };
-                throw _ex;
+                throw new Exception(ex.Message, ex) { Source = nameof(AbrirArquivoTemplate) };
             }
         }
 
@@ -194,12 +192,10 @@ namespace GalleTor.Application.Services
             }
             catch (Exception ex)
             {
-                Exception _ex = new Exception(ex.Message, ex)
+                throw new Exception(ex.Message, ex)
                 {
                     Source = nameof(PreencherPlanilha)
                 };
-
-                throw _ex;
             }
         }
     }

@@ -38,12 +38,12 @@ namespace GalleTor.Application.Services
             {
                 // Sorting on a boolean key moves Pessoas to the front. The sort is stable, so
                 // the other selected modules keep their relative order.
-                _parametros.ModulosSelecionados = _parametros.ModulosSelecionados.OrderByDescending(hm => hm.Equals(ModuloEnum.Pessoas)).ToList();
+                _parametros.ModulosSelecionados = _parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();
 
                 // This is a lazy query over ModulosSelecionados and only runs at the ToList in the
                 // per-module loop. Every module handled by a grouped region must be excluded here,
                 // or it is exported a second time as its own file.
-                var modulosUnicos = _parametros.ModulosSelecionados.Where(x => x != ModuloEnum.Contratos && x != ModuloEnum.Contatos && x != ModuloEnum.Enderecos && x != ModuloEnum.ContasReceber && x != ModuloEnum.BoletoInside && x != ModuloEnum.Contratos && x != ModuloEnum.ServicosMensais && x != ModuloEnum.Pessoas);
+                var modulosUnicos = _parametros.ModulosSelecionados.Where(x => x != ModuloEnum.Contratos && x != ModuloEnum.Contatos && x != ModuloEnum.Enderecos && x != ModuloEnum.ContasReceber && x != ModuloEnum.BoletoInside && x != ModuloEnum.ServicosMensais && x != ModuloEnum.Pessoas);
 
                 #region Cadastros - Todos os módulos que fazem parte desse agrupamento são gerados em um único arquivo.
                 if (_parametros.ModulosSelecionados.Contains(ModuloEnum.Pessoas) ||
@@ -138,10 +138,10 @@ namespace GalleTor.Application.Services
                 {
                     var planilhas = new List<string>();
                     var particao = 0;
-                    DataTable dadosContatos = new DataTable();
+                    DataTable dadosContasReceber = new DataTable();
                     DataTable dadosBoletos = new DataTable();
                     var arquivoDestino = string.Empty;
-                    var nomePlanilhaContatos = string.Empty;
+                    var nomePlanilhaContasReceber = string.Empty;
                     var nomePlanilhaBoletos = string.Empty;
                     var contagem = 0;
 
@@ -154,8 +154,8 @@ namespace GalleTor.Application.Services
                             case ModuloEnum.ContasReceber:
                                 {
                                     var query = _parametros.ObterQueryModulo(modulo);
-                                    dadosContatos = await BuscarRepositorio(query);
-                                    nomePlanilhaContatos = BuscarNomePlanilha(modulo);
+                                    dadosContasReceber = await BuscarRepositorio(query);
+                                    nomePlanilhaContasReceber = BuscarNomePlanilha(modulo);
                                 }
                                 break;
                             case ModuloEnum.BoletoInside:
@@ -170,7 +170,7 @@ namespace GalleTor.Application.Services
 
                     // This region follows the same scheme as Cadastros. Receivables and bank slips
                     // go into one workbook per list produced by FormataDadosContasReceber.
-                    DadosConverterEG dadosConverter = EuGestorService.FormataDadosContasReceber(dadosContatos, dadosBoletos);
+                    DadosConverterEG dadosConverter = EuGestorService.FormataDadosContasReceber(dadosContasReceber, dadosBoletos);
                     var planilhasNecessarias = dadosConverter.Listas.Count();
 
                     if (planilhas.Count < planilhasNecessarias)
@@ -187,7 +187,7 @@ namespace GalleTor.Application.Services
                         var dado = dadosConverter.Listas[0];
                         using (var excelTemplate = new ExcelPackage(new FileInfo(planilhas[contagem])))
                         {
-                            var worksheet = excelTemplate.Workbook.Worksheets[nomePlanilhaContatos];
+                            var worksheet = excelTemplate.Workbook.Worksheets[nomePlanilhaContasReceber];
                             await PreencherPlanilha(dado.ContasReceber, worksheet);
 
                             worksheet = excelTemplate.Workbook.Worksheets[nomePlanilhaBoletos];
@@ -273,8 +273,8 @@ namespace GalleTor.Application.Services
                     _progressReport.ProgressGeral.Report(1);
                     var query = _parametros.ObterQueryModulo(modulo);
                     
-                    var dadosContatos = new DataTable();
-                    var dadosEnderecos = await BuscarRepositorio(query);
+                    var dadosPagina = new DataTable();
+                    var dadosModulo = await BuscarRepositorio(query);
                     var nomePlanilha = BuscarNomePlanilha(modulo);
                     // Page size comes from the sheet name. For example, 2300 rows with a limit of
                     // 1000 produce files _0, _1 and _2 holding 1000, 1000 and 300 rows.
@@ -282,25 +282,25 @@ namespace GalleTor.Application.Services
                     var contagem = 0;
 
                     // An empty query result creates no file for this module.
-                    while (dadosEnderecos.Rows.Count > 0)
+                    while (dadosModulo.Rows.Count > 0)
                     {
-                        dadosContatos = dadosEnderecos.AsEnumerable().Take(pagina).CopyToDataTable();
+                        dadosPagina = dadosModulo.AsEnumerable().Take(pagina).CopyToDataTable();
                         string arquivoDestino = CriarArquivoDestino(_parametros.SistemaEnum.ToString(), _parametros.TemplateEnum.ToString(), modulo.ToString(), _pastaDestino, contagem++.ToString());
                         using var excelTemplate = await AbrirArquivoTemplate(arquivoDestino, modulo);
                         // Falls back to the first sheet when the template has no sheet with the
                         // expected name.
                         var worksheet = excelTemplate.Workbook.Worksheets[nomePlanilha] ?? excelTemplate.Workbook.Worksheets.FirstOrDefault();
-                        await PreencherPlanilha(dadosContatos, worksheet);
+                        await PreencherPlanilha(dadosPagina, worksheet);
                         var data = excelTemplate.GetAsByteArray();
                         File.WriteAllBytes(arquivoDestino, data);
 
                         // CopyToDataTable throws when its source has no rows. The remainder is
                         // therefore only copied while rows beyond the current page exist;
                         // otherwise an empty table ends the loop.
-                        if (dadosEnderecos.Rows.Count > pagina)
-                            dadosEnderecos = dadosEnderecos.AsEnumerable().Skip(pagina).CopyToDataTable();
+                        if (dadosModulo.Rows.Count > pagina)
+                            dadosModulo = dadosModulo.AsEnumerable().Skip(pagina).CopyToDataTable();
                         else
-                            dadosEnderecos = new DataTable();
+                            dadosModulo = new DataTable();
                     }
                 }
                 #endregion

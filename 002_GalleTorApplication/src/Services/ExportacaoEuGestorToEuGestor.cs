@@ -80,8 +80,7 @@ namespace GalleTor.Application.Services
             }
             catch (Exception ex)
             {
-                Exception _ex = new Exception("Erro \n\n" + ex.Message + "\n", ex) { Source = nameof(Execute) };
-                throw _ex;
+                throw new Exception("Erro \n\n" + ex.Message + "\n", ex) { Source = nameof(Execute) };
             }
         }
 
@@ -410,8 +409,7 @@ namespace GalleTor.Application.Services
             }
             catch (Exception ex)
             {
-                Exception _ex = new Exception(ex.Message, ex) { Source = "BuscarArquivoPlanilha" };
-                throw _ex;
+                throw new Exception(ex.Message, ex) { Source = "BuscarArquivoPlanilha" };
             }
         }
 
@@ -470,12 +468,10 @@ namespace GalleTor.Application.Services
             }
             catch (Exception ex)
             {
-                Exception _ex = new Exception(ex.Message, ex)
+                throw new Exception(ex.Message, ex)
                 {
                     Source = nameof(PreencherPlanilha)
                 };
-
-                throw _ex;
             }
         }
 
@@ -550,9 +546,7 @@ namespace GalleTor.Application.Services
             }
 
             // volta pra forma padrão
-            var semAcento = sb.ToString().Normalize(NormalizationForm.FormC);
-
-            return semAcento;
+            return sb.ToString().Normalize(NormalizationForm.FormC);
         }
     }
 }

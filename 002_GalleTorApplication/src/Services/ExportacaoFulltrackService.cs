@@ -58,7 +58,7 @@ namespace GalleTor.Application.Services
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<RastreadorBase>(this._service.RastreadorParaRastreadorBase(rastreadores, veiculos)));
                 case ModuloEnum.Contatos:
                     // Contacts are looked up per customer, so customers are fetched again here
-                    // even if the Cliente module already ran.
+                    // even if the Pessoas module already ran.
                     clientes = this._service.BuscarClientesFulltrack();
                     List<Contato> contatos = this._service.BuscarContatosFulltrack(clientes);
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<ContatosBase>(this._service.ContatosParaContatosBase(contatos)));
@@ -75,7 +75,7 @@ namespace GalleTor.Application.Services
                 string arquivoDestino = this.CriarArquivo(this._parametros.SistemaEnum.ToString(), this._parametros.TemplateEnum.ToString(), this._pastaDestino);
                 using ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
                 // OrderByDescending on a bool sorts true before false, and the sort is stable, so
-                // Cliente moves to the front and the other modules keep their chosen order.
+                // Pessoas moves to the front and the other modules keep their chosen order.
                 this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();
                 foreach (ModuloEnum modulo in this._parametros.ModulosSelecionados)
                 {

@@ -91,7 +91,7 @@ namespace GalleTor.Application.Services
             {
                 string arquivoDestino = this.CriarArquivo(this._parametros.SistemaEnum.ToString(), this._parametros.TemplateEnum.ToString(), this._pastaDestino);
                 using ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
-                // Cliente must run first, because _clientesBase feeds the vehicle and tracker
+                // Pessoas must run first, because _clientesBase feeds the vehicle and tracker
                 // conversions; then Veiculos, whose links the trackers read, and Rastreadores, whose
                 // list the chips read. The sort is stable.
                 this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ThenByDescending(modulo => modulo.Equals(ModuloEnum.Veiculos)).ThenByDescending(modulo => modulo.Equals(ModuloEnum.Rastreadores)).ToList();

@@ -39,7 +39,7 @@ namespace GalleTor.Application.Services
             {
                 string arquivoDestino = this.CriarArquivo(this._parametros.SistemaEnum.ToString(), this._parametros.TemplateEnum.ToString(), this._pastaDestino);
                 using ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
-                // A stable sort puts Cliente first and keeps the relative order of the remaining
+                // A stable sort puts Pessoas first and keeps the relative order of the remaining
                 // modules.
                 this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();
                 foreach (ModuloEnum modulo in this._parametros.ModulosSelecionados)
@@ -85,7 +85,7 @@ namespace GalleTor.Application.Services
                     List<ContaReceber> contasReceber = this._servico.BuscaContasReceberOmie();
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<ContaReceberBase>(this._servico.ContasReceberParaContasBase(contasReceber)));
                 case ModuloEnum.ServicosMensais:
-                    // Contracts are fetched again here, independently of the Cliente module.
+                    // Contracts are fetched again here, independently of the Pessoas module.
                     List<Contrato> todosContratos = this._servico.BuscaContratosOmie();
                     return Task.FromResult<DataTable>(Funcoes.ConverteParaTabela<ServicosMensaisBase>(this._servico.ContratosParaServicosMensaisBase(todosContratos)));
                 case ModuloEnum.Produtos:

@@ -55,7 +55,7 @@ namespace GalleTor.Application.Services
             {
                 string arquivoDestino = this.CriarArquivo(this._parametros.SistemaEnum.ToString(), this._parametros.TemplateEnum.ToString(), this._pastaDestino);
                 using ExcelPackage excelTemplate = await this.AbrirArquivoTemplate(arquivoDestino);
-                // The true key sorts first and the sort is stable, so Cliente leads and the user's
+                // The true key sorts first and the sort is stable, so Pessoas leads and the user's
                 // order holds for the rest.
                 this._parametros.ModulosSelecionados = this._parametros.ModulosSelecionados.OrderByDescending(modulo => modulo.Equals(ModuloEnum.Pessoas)).ToList();
                 foreach (ModuloEnum modulo in this._parametros.ModulosSelecionados)
@@ -69,8 +69,7 @@ namespace GalleTor.Application.Services
                     DataTable dadosModulo = await this.BuscarDados(modulo, this._unificarCadastros);
                     await this.PreencherPlanilha(dadosModulo, planilha, modulo);
                 }
-                // Unlike the other exporters, the bytes are produced asynchronously. They are
-                // still written only after all sheets are filled.
+                // The bytes are written only after all sheets are filled.
                 File.WriteAllBytes(arquivoDestino, excelTemplate.GetAsByteArray());
             }
             catch (Exception ex)
