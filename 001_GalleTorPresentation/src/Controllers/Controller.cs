@@ -328,10 +328,10 @@ namespace GalleTor.Presentation.Controllers
         /// </summary>
         public IEnumerable<SistemaEnum> BuscarListaSistemas()
         {
-            var arr = new List<SistemaEnum> { SistemaEnum.Selecione };
-            arr.AddRange(Templates.Select(sistema => sistema.SistemaEnum).Distinct().ToArray());
+            var sistemas = new List<SistemaEnum> { SistemaEnum.Selecione };
+            sistemas.AddRange(Templates.Select(sistema => sistema.SistemaEnum).Distinct().ToArray());
 
-            return arr.AsEnumerable();
+            return sistemas.AsEnumerable();
         }
 
         /// <summary>
@@ -340,10 +340,10 @@ namespace GalleTor.Presentation.Controllers
         /// </summary>
         public IEnumerable<TemplateEnum> BuscarListaTemplates(SistemaEnum sistemaSelecionado)
         {
-            var arr = new List<TemplateEnum> { TemplateEnum.Selecione };
-            arr.AddRange(Templates.Where(sis => sis.SistemaEnum == sistemaSelecionado && sis.TemplateEnum != TemplateEnum.Selecione).Select(sis => sis.TemplateEnum).ToArray());
+            var templates = new List<TemplateEnum> { TemplateEnum.Selecione };
+            templates.AddRange(Templates.Where(sis => sis.SistemaEnum == sistemaSelecionado && sis.TemplateEnum != TemplateEnum.Selecione).Select(sis => sis.TemplateEnum).ToArray());
 
-            return arr.AsEnumerable();
+            return templates.AsEnumerable();
         }
 
         /// <summary>
@@ -360,10 +360,10 @@ namespace GalleTor.Presentation.Controllers
         /// </summary>
         public IEnumerable<DriverConexaoEnum> BuscarListaDrivers()
         {
-            var arr = new List<DriverConexaoEnum>();
-            arr.AddRange(Templates.Select(sistema => sistema.Driver).Distinct().ToArray());
+            var drivers = new List<DriverConexaoEnum>();
+            drivers.AddRange(Templates.Select(sistema => sistema.Driver).Distinct().ToArray());
 
-            return arr.AsEnumerable();
+            return drivers.AsEnumerable();
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace GalleTor.Presentation.Views {
             CodClienteNaoContribuinte = txtClienteNaoContribuinte.Text;
             CodClienteContribuinte = txtClienteContribuinte.Text;
 
-            // The non-registered code goes first, then the registered one.
+            // The non-contributor code goes first, then the contributor one.
             _layoutController.ExibirGeraPlanilha(CodClienteNaoContribuinte, CodClienteContribuinte);
         }
     }

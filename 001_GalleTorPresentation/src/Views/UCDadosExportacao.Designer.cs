@@ -30,7 +30,7 @@ namespace GalleTor.Presentation.Views
         {
             this.components = new System.ComponentModel.Container();
             this.btnAvancar = new System.Windows.Forms.Button();
-            this.lblQuantidade = new System.Windows.Forms.Label();
+            this.lblSistema = new System.Windows.Forms.Label();
             this.cbSistema = new System.Windows.Forms.ComboBox();
             this.listaModulos = new System.Windows.Forms.ListBox();
             this.lblSelecionados = new System.Windows.Forms.Label();
@@ -57,17 +57,17 @@ namespace GalleTor.Presentation.Views
             this.btnAvancar.UseVisualStyleBackColor = true;
             this.btnAvancar.Click += new System.EventHandler(this.Avançar_Click);
             // 
-            // lblQuantidade
+            // lblSistema
             // 
-            this.lblQuantidade.AutoSize = true;
-            this.lblQuantidade.Font = new System.Drawing.Font("Segoe UI Semibold", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblQuantidade.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-            this.lblQuantidade.Location = new System.Drawing.Point(24, 27);
-            this.lblQuantidade.Margin = new System.Windows.Forms.Padding(24, 24, 5, 0);
-            this.lblQuantidade.Name = "lblQuantidade";
-            this.lblQuantidade.Size = new System.Drawing.Size(67, 21);
-            this.lblQuantidade.TabIndex = 56;
-            this.lblQuantidade.Text = "Sistema";
+            this.lblSistema.AutoSize = true;
+            this.lblSistema.Font = new System.Drawing.Font("Segoe UI Semibold", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblSistema.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.lblSistema.Location = new System.Drawing.Point(24, 27);
+            this.lblSistema.Margin = new System.Windows.Forms.Padding(24, 24, 5, 0);
+            this.lblSistema.Name = "lblSistema";
+            this.lblSistema.Size = new System.Drawing.Size(67, 21);
+            this.lblSistema.TabIndex = 56;
+            this.lblSistema.Text = "Sistema";
             // 
             // cbSistema
             // 
@@ -162,14 +162,14 @@ namespace GalleTor.Presentation.Views
             this.Controls.Add(this.lblSelecionados);
             this.Controls.Add(this.cbSistema);
             this.Controls.Add(this.btnAvancar);
-            this.Controls.Add(this.lblQuantidade);
+            this.Controls.Add(this.lblSistema);
             this.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.MaximumSize = new System.Drawing.Size(488, 319);
             this.MinimumSize = new System.Drawing.Size(488, 319);
             this.Name = "UCDadosExportacao";
             this.Size = new System.Drawing.Size(488, 319);
-            this.Load += new System.EventHandler(this.UCExportacao_Load);
+            this.Load += new System.EventHandler(this.UCDadosExportacao_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -177,7 +177,7 @@ namespace GalleTor.Presentation.Views
         #endregion
 
         public System.Windows.Forms.Button btnAvancar;
-        private System.Windows.Forms.Label lblQuantidade;
+        private System.Windows.Forms.Label lblSistema;
         private System.Windows.Forms.ComboBox cbSistema;
         private System.Windows.Forms.ListBox listaModulos;
         private System.Windows.Forms.Label lblSelecionados;

@@ -183,21 +183,21 @@ namespace GalleTor.Presentation.Views
         }
         private void AtualizaComponentes()
         {
-            bool ComponentesAtivados = listaModulos.SelectedItems.Count > 0;
+            bool componentesAtivados = listaModulos.SelectedItems.Count > 0;
 
             // For example, three selected items give "3 módulos selecionados".
-            lblSelecionados.Text = ComponentesAtivados 
+            lblSelecionados.Text = componentesAtivados 
                                  ? $"{listaModulos.SelectedItems.Count} módulos selecionado{(listaModulos.SelectedItems.Count > 1 ? "s" : "")}" 
                                  : "Selecione os módulos";
             // Advancing stays disabled until at least one module is selected.
-            btnAvancar.Enabled = ComponentesAtivados;
+            btnAvancar.Enabled = componentesAtivados;
         }
 
         #endregion
 
         #region Events
 
-        private void UCExportacao_Load(object sender, EventArgs e)
+        private void UCDadosExportacao_Load(object sender, EventArgs e)
         {
             try
             {

@@ -15,7 +15,7 @@ public class UCGeraPlanilha : UserControl
     private readonly Controller _controller;
     private IContainer components;
     public Button btnGerarPlanilha;
-    private Label lblQuantidade;
+    private Label lblDestinoPlanilha;
     private TextBox txtDestinoPlanilha;
     public Button btnLocalArquivo;
     public Button btnVoltar;
@@ -121,7 +121,7 @@ public class UCGeraPlanilha : UserControl
         if (string.IsNullOrEmpty(caminho))
             caminho = Microsoft.Win32.Registry
                 .GetValue("HKEY_CURRENT_USER\\Software\\Microsoft\\Windows\\CurrentVersion\\Explorer\\Shell Folders",
-                    "{374DE290-123F-4565-9164-39C4925E467B}", string.Empty)?.ToString().Replace("\\", "\\") ??
+                    "{374DE290-123F-4565-9164-39C4925E467B}", string.Empty)?.ToString() ??
                       string.Empty;
 
         txtDestinoPlanilha.Text = caminho;
@@ -159,13 +159,13 @@ public class UCGeraPlanilha : UserControl
         Alert.Informacao("A planilha foi gravada com sucesso");
     }
 
-    private void UCFiltroExportacao_Load(object sender, EventArgs e)
+    private void UCGeraPlanilha_Load(object sender, EventArgs e)
     {
         try
         {
             var sistema = _controller.Layout.ViewDadosExportacao.Sistema;
             var templateExportacao = _controller.Layout.ViewDadosExportacao.Template;
-            // With the mobile template and no filters chosen yet, generation stays disabled until
+            // With the EuGestor template and no filters chosen yet, generation stays disabled until
             // btnFilters_Click enables it.
             if (sistema == SistemaEnum.Service
                 && templateExportacao == TemplateEnum.EuGestor
@@ -282,7 +282,7 @@ public class UCGeraPlanilha : UserControl
     private void InitializeComponent()
     {
         btnGerarPlanilha = new Button();
-        lblQuantidade = new Label();
+        lblDestinoPlanilha = new Label();
         txtDestinoPlanilha = new TextBox();
         cbUnidades = new ComboBox();
         lblUnidade = new Label();
@@ -317,17 +317,17 @@ public class UCGeraPlanilha : UserControl
         btnGerarPlanilha.UseVisualStyleBackColor = false;
         btnGerarPlanilha.Click += GerarPlanilha_Click;
         // 
-        // lblQuantidade
+        // lblDestinoPlanilha
         // 
-        lblQuantidade.AutoSize = true;
-        lblQuantidade.Font = new Font("Segoe UI Semibold", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
-        lblQuantidade.ForeColor = Color.FromArgb(64, 64, 64);
-        lblQuantidade.Location = new Point(23, 27);
-        lblQuantidade.Margin = new Padding(31, 17, 5, 0);
-        lblQuantidade.Name = "lblQuantidade";
-        lblQuantidade.Size = new Size(148, 21);
-        lblQuantidade.TabIndex = 56;
-        lblQuantidade.Text = "Destino da planilha";
+        lblDestinoPlanilha.AutoSize = true;
+        lblDestinoPlanilha.Font = new Font("Segoe UI Semibold", 12F, FontStyle.Bold, GraphicsUnit.Point, 0);
+        lblDestinoPlanilha.ForeColor = Color.FromArgb(64, 64, 64);
+        lblDestinoPlanilha.Location = new Point(23, 27);
+        lblDestinoPlanilha.Margin = new Padding(31, 17, 5, 0);
+        lblDestinoPlanilha.Name = "lblDestinoPlanilha";
+        lblDestinoPlanilha.Size = new Size(148, 21);
+        lblDestinoPlanilha.TabIndex = 56;
+        lblDestinoPlanilha.Text = "Destino da planilha";
         // 
         // txtDestinoPlanilha
         // 
@@ -491,12 +491,12 @@ public class UCGeraPlanilha : UserControl
         Controls.Add(btnLocalArquivo);
         Controls.Add(txtDestinoPlanilha);
         Controls.Add(btnGerarPlanilha);
-        Controls.Add(lblQuantidade);
+        Controls.Add(lblDestinoPlanilha);
         Font = new Font("Segoe UI", 12F, FontStyle.Regular, GraphicsUnit.Point, 0);
         Margin = new Padding(4, 5, 4, 5);
         Name = "UCGeraPlanilha";
         Size = new Size(488, 319);
-        Load += UCFiltroExportacao_Load;
+        Load += UCGeraPlanilha_Load;
         gpFiltros.ResumeLayout(false);
         gpFiltros.PerformLayout();
         ResumeLayout(false);

@@ -23,9 +23,9 @@ namespace GalleTor.Presentation.Views
         /// </summary>
         private void InitializeComponent()
         {
-            this.btnAbrirLocalArquivo = new System.Windows.Forms.Button();
+            this.btnEncerrar = new System.Windows.Forms.Button();
             this.pnContentModuloLabel = new System.Windows.Forms.Panel();
-            this.lblCodigoClienteSelecionado = new System.Windows.Forms.Label();
+            this.lblModulo = new System.Windows.Forms.Label();
             this.pnContentModulo = new System.Windows.Forms.Panel();
             this.lblModuloAtual = new System.Windows.Forms.TextBox();
             this.ContainerModuloAtual = new System.Windows.Forms.Panel();
@@ -41,31 +41,31 @@ namespace GalleTor.Presentation.Views
             ((System.ComponentModel.ISupportInitialize)(this.pbLoading)).BeginInit();
             this.SuspendLayout();
             // 
-            // btnAbrirLocalArquivo
+            // btnEncerrar
             // 
-            this.btnAbrirLocalArquivo.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnAbrirLocalArquivo.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnAbrirLocalArquivo.FlatAppearance.BorderSize = 0;
-            this.btnAbrirLocalArquivo.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
-            this.btnAbrirLocalArquivo.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
-            this.btnAbrirLocalArquivo.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.btnAbrirLocalArquivo.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.btnAbrirLocalArquivo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
-            this.btnAbrirLocalArquivo.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.btnAbrirLocalArquivo.Location = new System.Drawing.Point(301, 259);
-            this.btnAbrirLocalArquivo.Margin = new System.Windows.Forms.Padding(3, 8, 24, 24);
-            this.btnAbrirLocalArquivo.Name = "btnAbrirLocalArquivo";
-            this.btnAbrirLocalArquivo.Padding = new System.Windows.Forms.Padding(0, 0, 8, 0);
-            this.btnAbrirLocalArquivo.Size = new System.Drawing.Size(160, 36);
-            this.btnAbrirLocalArquivo.TabIndex = 51;
-            this.btnAbrirLocalArquivo.Text = "Encerrar";
-            this.btnAbrirLocalArquivo.UseVisualStyleBackColor = true;
-            this.btnAbrirLocalArquivo.Visible = false;
-            this.btnAbrirLocalArquivo.Click += new System.EventHandler(this.AbrirLocalArquivo_Click);
+            this.btnEncerrar.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnEncerrar.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnEncerrar.FlatAppearance.BorderSize = 0;
+            this.btnEncerrar.FlatAppearance.MouseDownBackColor = System.Drawing.Color.Transparent;
+            this.btnEncerrar.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Transparent;
+            this.btnEncerrar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnEncerrar.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Underline, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnEncerrar.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(64)))), ((int)(((byte)(64)))), ((int)(((byte)(64)))));
+            this.btnEncerrar.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.btnEncerrar.Location = new System.Drawing.Point(301, 259);
+            this.btnEncerrar.Margin = new System.Windows.Forms.Padding(3, 8, 24, 24);
+            this.btnEncerrar.Name = "btnEncerrar";
+            this.btnEncerrar.Padding = new System.Windows.Forms.Padding(0, 0, 8, 0);
+            this.btnEncerrar.Size = new System.Drawing.Size(160, 36);
+            this.btnEncerrar.TabIndex = 51;
+            this.btnEncerrar.Text = "Encerrar";
+            this.btnEncerrar.UseVisualStyleBackColor = true;
+            this.btnEncerrar.Visible = false;
+            this.btnEncerrar.Click += new System.EventHandler(this.Encerrar_Click);
             // 
             // pnContentModuloLabel
             // 
-            this.pnContentModuloLabel.Controls.Add(this.lblCodigoClienteSelecionado);
+            this.pnContentModuloLabel.Controls.Add(this.lblModulo);
             this.pnContentModuloLabel.Dock = System.Windows.Forms.DockStyle.Left;
             this.pnContentModuloLabel.Location = new System.Drawing.Point(0, 0);
             this.pnContentModuloLabel.Name = "pnContentModuloLabel";
@@ -73,22 +73,22 @@ namespace GalleTor.Presentation.Views
             this.pnContentModuloLabel.Size = new System.Drawing.Size(93, 29);
             this.pnContentModuloLabel.TabIndex = 29;
             // 
-            // lblCodigoClienteSelecionado
+            // lblModulo
             // 
-            this.lblCodigoClienteSelecionado.AutoSize = true;
-            this.lblCodigoClienteSelecionado.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(91)))), ((int)(((byte)(0)))), ((int)(((byte)(156)))));
-            this.lblCodigoClienteSelecionado.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.lblCodigoClienteSelecionado.Dock = System.Windows.Forms.DockStyle.Left;
-            this.lblCodigoClienteSelecionado.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblCodigoClienteSelecionado.ForeColor = System.Drawing.Color.White;
-            this.lblCodigoClienteSelecionado.Location = new System.Drawing.Point(6, 5);
-            this.lblCodigoClienteSelecionado.Margin = new System.Windows.Forms.Padding(0);
-            this.lblCodigoClienteSelecionado.Name = "lblCodigoClienteSelecionado";
-            this.lblCodigoClienteSelecionado.Padding = new System.Windows.Forms.Padding(12, 2, 12, 2);
-            this.lblCodigoClienteSelecionado.Size = new System.Drawing.Size(80, 17);
-            this.lblCodigoClienteSelecionado.TabIndex = 32;
-            this.lblCodigoClienteSelecionado.Text = "MÓDULO";
-            this.lblCodigoClienteSelecionado.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.lblModulo.AutoSize = true;
+            this.lblModulo.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(91)))), ((int)(((byte)(0)))), ((int)(((byte)(156)))));
+            this.lblModulo.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.lblModulo.Dock = System.Windows.Forms.DockStyle.Left;
+            this.lblModulo.Font = new System.Drawing.Font("Segoe UI", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblModulo.ForeColor = System.Drawing.Color.White;
+            this.lblModulo.Location = new System.Drawing.Point(6, 5);
+            this.lblModulo.Margin = new System.Windows.Forms.Padding(0);
+            this.lblModulo.Name = "lblModulo";
+            this.lblModulo.Padding = new System.Windows.Forms.Padding(12, 2, 12, 2);
+            this.lblModulo.Size = new System.Drawing.Size(80, 17);
+            this.lblModulo.TabIndex = 32;
+            this.lblModulo.Text = "MÓDULO";
+            this.lblModulo.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             // 
             // pnContentModulo
             // 
@@ -241,7 +241,7 @@ namespace GalleTor.Presentation.Views
             this.Controls.Add(this.btnVisualizarErro);
             this.Controls.Add(this.btnAbrirPastaDestino);
             this.Controls.Add(this.btnVoltarInicio);
-            this.Controls.Add(this.btnAbrirLocalArquivo);
+            this.Controls.Add(this.btnEncerrar);
             this.Controls.Add(this.ContainerModuloAtual);
             this.Controls.Add(this.pbLoading);
             this.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -261,14 +261,14 @@ namespace GalleTor.Presentation.Views
 
         private System.Windows.Forms.PictureBox pbLoading;
 
-        private System.Windows.Forms.Button btnAbrirLocalArquivo;
+        private System.Windows.Forms.Button btnEncerrar;
 
         public System.Windows.Forms.Button btnAbrirPastaDestino;
 
         public System.Windows.Forms.Button btnVoltarInicio;
 
         private System.Windows.Forms.Panel pnContentModuloLabel;
-        private System.Windows.Forms.Label lblCodigoClienteSelecionado;
+        private System.Windows.Forms.Label lblModulo;
         private System.Windows.Forms.Panel pnContentModulo;
         private System.Windows.Forms.TextBox lblModuloAtual;
         private System.Windows.Forms.Panel ContainerModuloAtual;

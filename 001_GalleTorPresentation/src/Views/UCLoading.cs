@@ -153,7 +153,7 @@ namespace GalleTor.Presentation.Views
                 BeginInvoke(new System.Windows.Forms.MethodInvoker(() =>
                 {
                     btnVoltarInicio.Visible = ativo;
-                    btnAbrirLocalArquivo.Visible = ativo;
+                    btnEncerrar.Visible = ativo;
                     ProgressoGeral.Visible = !ativo;
                     System.Windows.Forms.Application.DoEvents();
                 }));
@@ -161,7 +161,7 @@ namespace GalleTor.Presentation.Views
             else
             {
                 btnVoltarInicio.Visible = ativo;
-                btnAbrirLocalArquivo.Visible = ativo;
+                btnEncerrar.Visible = ativo;
                 ProgressoGeral.Visible = !ativo;
                 System.Windows.Forms.Application.DoEvents();
             }
@@ -175,7 +175,7 @@ namespace GalleTor.Presentation.Views
             {
                 this.ControleBotoes(false);
 
-                lblCodigoClienteSelecionado.BackColor = this._controller.ObterCorPrimaria();
+                lblModulo.BackColor = this._controller.ObterCorPrimaria();
             }
             catch (Exception ex)
             {
@@ -190,11 +190,11 @@ namespace GalleTor.Presentation.Views
             this._controller.Layout.ExibirDadosExportacao();
         }
 
-        private void AbrirLocalArquivo_Click(object sender, EventArgs e)
+        private void Encerrar_Click(object sender, EventArgs e)
         {
             // Environment.Exit ends the whole process at once, without closing the remaining
             // forms.
-            if (Alert.QuestaoSimNao("A aplicação será encerrada, deseja continuar?\n\n") == true)
+            if (Alert.QuestaoSimNao("A aplicação será encerrada, deseja continuar?\n\n"))
                 System.Environment.Exit(0);
         }
 
